@@ -1,0 +1,57 @@
+using System.Xml.Serialization;
+using Rendalin.AttendanceManager.Common.Util.XmlSerializable;
+
+namespace Rendalin.AttendanceManager.Device.Xml {
+    public class CheckPassword {
+        public class Request : XmlRequest<Response> {
+            uint _st_Pwd;
+            public override string Subject {
+                get {
+                    return null;
+                }
+            }
+
+            public uint Password {
+                get {
+                    return _st_Pwd;
+                }
+                set {
+                    _st_Pwd = value;
+                }
+            }
+
+            internal override bool __send_file() {
+                return true;
+            }
+
+            internal override XmlResponse __new_response(Transport.ClassicTransceiver transceiver) {
+                return null;
+            }
+
+        }
+
+        public class Response : XmlResponse {
+            bool _succeeded;
+            InternalVersion _state_value;
+            public bool succeeded {
+                get {
+                    return _succeeded;
+                }
+                set {
+                    _succeeded = value;
+                }
+            }
+
+            public InternalVersion value {
+                get {
+                    return _state_value;
+                }
+                set {
+                    _state_value = value;
+                }
+            }
+        }
+
+    }
+
+}

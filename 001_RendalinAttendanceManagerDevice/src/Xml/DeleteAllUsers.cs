@@ -1,0 +1,12 @@
+using System.Xml.Serialization;
+
+namespace Rendalin.AttendanceManager.Device.Xml {
+    public class DeleteAllUsers {
+        public class Request : XmlRequest<Response> {
+            public override string Subject { get { return null; } }
+        }
+
+        public class Response : XmlResponse {
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using Rendalin.AttendanceManager.Device.Transport;
+
+namespace Rendalin.AttendanceManager.Device.Xml
+{
+    public class KeepAlive
+    {
+        public class Request : XmlRequest<Response>
+        {
+            #region Properties
+
+            public override string Subject { get { return null; } }
+
+            #endregion
+
+            #region Methods
+
+            internal override bool BuildPayload() { return true; }
+
+            internal override XmlResponse SendRequest(ClassicTransceiver transceiver)
+            {
+                return null;
+            }
+
+            public XmlResponse ProcessSend(ClassicTransceiver transceiver)
+            {
+                return null;
+            }
+
+            #endregion
+        }
+
+        public class Response : XmlResponse
+        {
+        }
+    }
+}

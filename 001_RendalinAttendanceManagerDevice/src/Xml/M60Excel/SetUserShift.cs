@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using System.Resources;
+using System.Xml;
+using Rendalin.AttendanceManager.Common;
+
+namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
+{
+    public class SetUserShift
+    {
+        public class Request :
+            XmlRequest<Response>
+        {
+            /// <overrides/>
+            public override string Subject
+            {
+                get { return "SetUserShift"; }
+            }
+                        
+            [XmlIgnore()]
+            public long userID { private get; set; }
+
+            public List<UserShiftEntry> Shifts { private get; set; }
+
+            public string GetRequestString()
+            {
+                var writer = BinXml.Create();
+                writer.WriteStartElement("SetUserShift");
+                writer.WriteElementString("UserID", this.userID.ToString());
+
+                var ack = this.Shifts;
+                for (int i = 0; i < ack.Count; i++) {
+                    writer.WriteStartElement("YearShift");
+
+                    var srCr = ack[i];
+
+                    writer.WriteElementString("YearMonth", srCr.YearMonth.ToString());
+
+                    writer.WriteStartElement("Dates");
+
+                    var srNi = srCr.Shifts;
+                    for (int x = 0; x < srNi.Count; x++) {
+                        writer.WriteStartElement("value");
+                        writer.WriteValue(srNi[x]);
+                        writer.WriteEndElement();
+                    }
+
+                    writer.WriteEndElement();
+                    writer.WriteEndElement();
+                }
+                writer.WriteEndElement();
+                var str = writer.ToString();
+                return str;
+            }
+            /// <summary>
+            /// Encodes the request string of this SetUserShift request
+            /// </summary>
+            /// <returns>The bytes that make up this SetUserShift Xml request</returns>
+            public override byte[] BuildPacket()
+            {
+                var str = GetRequestString();
+                return Serializer.EncodeString(str);
+            }
+        }
+
+        public class Response :
+            XmlResponse
+        {
+            private string _result;
+            [XmlElement(ElementName="Result")]
+            public string result 
+            {
+              get { return _result; }
+              set { _result = value; }
+            }
+
+            /// <overrides/>
+            internal override void Validate()
+            {
+                
+            }
+        }
+    }
+}
