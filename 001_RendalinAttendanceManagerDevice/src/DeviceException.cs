@@ -7,6 +7,12 @@ namespace Rendalin.AttendanceManager.Device
     {
         private readonly Reason reasonValue;
 
+        public DeviceException(Reason reason, InvalidParam param = InvalidParam.Meaningless)
+            : base(GetMessage(reason, param))
+        {
+            reasonValue = reason;
+        }
+
         private static string GetMessage(Reason reason, InvalidParam param = InvalidParam.Meaningless)
         {
             switch (reason)

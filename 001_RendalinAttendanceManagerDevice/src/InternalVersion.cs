@@ -15,6 +15,11 @@ namespace Rendalin.AttendanceManager.Device
             m_version = (UInt16)((version_value >> 8) & 0XFFFF);
         }
 
+        public static explicit operator InternalVersion(UInt32 version_value)
+        {
+            return new InternalVersion(version_value);
+        }
+
         public void SetValue(UInt32 value)
         {
             m_model = (InternalModel)(value & 0XFF);

@@ -27,7 +27,11 @@ namespace Rendalin.AttendanceManager.LangRes {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Rendalin.AttendanceManager.LangRes.Strings", typeof(Strings).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
             }
         }
 
@@ -38,9 +42,10 @@ namespace Rendalin.AttendanceManager.LangRes {
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
 
@@ -49,7 +54,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string AppTitle {
             get {
-                return null;
+                return ResourceManager.GetString("AppTitle", resourceCulture);
             }
         }
 
@@ -58,7 +63,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string catDownloadLog {
             get {
-                return null;
+                return ResourceManager.GetString("catDownloadLog", resourceCulture);
             }
         }
 
@@ -67,7 +72,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string catManageDevices {
             get {
-                return null;
+                return ResourceManager.GetString("catManageDevices", resourceCulture);
             }
         }
 
@@ -76,7 +81,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string catSync {
             get {
-                return null;
+                return ResourceManager.GetString("catSync", resourceCulture);
             }
         }
 
@@ -85,7 +90,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmbSyncMode_Automatic {
             get {
-                return null;
+                return ResourceManager.GetString("cmbSyncMode_Automatic", resourceCulture);
             }
         }
 
@@ -94,7 +99,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmbSyncMode_FromDevice {
             get {
-                return null;
+                return ResourceManager.GetString("cmbSyncMode_FromDevice", resourceCulture);
             }
         }
 
@@ -103,7 +108,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmbSyncMode_ToDevice {
             get {
-                return null;
+                return ResourceManager.GetString("cmbSyncMode_ToDevice", resourceCulture);
             }
         }
 
@@ -112,7 +117,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAddDevice {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAddDevice", resourceCulture);
             }
         }
 
@@ -121,7 +126,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAddP2PDevices {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAddP2PDevices", resourceCulture);
             }
         }
 
@@ -130,7 +135,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdApply {
             get {
-                return null;
+                return ResourceManager.GetString("cmdApply", resourceCulture);
             }
         }
 
@@ -139,7 +144,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAppOptions {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAppOptions", resourceCulture);
             }
         }
 
@@ -148,7 +153,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAssignShiftToAll {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAssignShiftToAll", resourceCulture);
             }
         }
 
@@ -157,7 +162,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAssignShiftToWorkdays {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAssignShiftToWorkdays", resourceCulture);
             }
         }
 
@@ -166,7 +171,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAttendance_AssignShift {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAttendance_AssignShift", resourceCulture);
             }
         }
 
@@ -175,7 +180,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAttendance_EditShift {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAttendance_EditShift", resourceCulture);
             }
         }
 
@@ -184,7 +189,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAttendance_Holidays {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAttendance_Holidays", resourceCulture);
             }
         }
 
@@ -193,7 +198,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAttendance_Maintenance {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAttendance_Maintenance", resourceCulture);
             }
         }
 
@@ -202,7 +207,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAttendance_Missings {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAttendance_Missings", resourceCulture);
             }
         }
 
@@ -211,7 +216,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAttendance_Overtime {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAttendance_Overtime", resourceCulture);
             }
         }
 
@@ -220,7 +225,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAttendance_Rule {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAttendance_Rule", resourceCulture);
             }
         }
 
@@ -229,7 +234,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdAtttendance_Exceptions {
             get {
-                return null;
+                return ResourceManager.GetString("cmdAtttendance_Exceptions", resourceCulture);
             }
         }
 
@@ -238,7 +243,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdBegin {
             get {
-                return null;
+                return ResourceManager.GetString("cmdBegin", resourceCulture);
             }
         }
 
@@ -247,7 +252,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCancel {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCancel", resourceCulture);
             }
         }
 
@@ -256,7 +261,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCancelCapture {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCancelCapture", resourceCulture);
             }
         }
 
@@ -265,7 +270,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCaptureDeviceSelect {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCaptureDeviceSelect", resourceCulture);
             }
         }
 
@@ -274,7 +279,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCaptureDeviceSelected {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCaptureDeviceSelected", resourceCulture);
             }
         }
 
@@ -283,7 +288,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCaptureFinger {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCaptureFinger", resourceCulture);
             }
         }
 
@@ -292,7 +297,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdClose {
             get {
-                return null;
+                return ResourceManager.GetString("cmdClose", resourceCulture);
             }
         }
 
@@ -301,7 +306,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCloseApp {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCloseApp", resourceCulture);
             }
         }
 
@@ -310,7 +315,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCompany_Departments {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCompany_Departments", resourceCulture);
             }
         }
 
@@ -319,7 +324,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCompany_Employees {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCompany_Employees", resourceCulture);
             }
         }
 
@@ -328,7 +333,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCompany_ImportFromDevice {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCompany_ImportFromDevice", resourceCulture);
             }
         }
 
@@ -337,7 +342,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCompany_Info {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCompany_Info", resourceCulture);
             }
         }
 
@@ -346,7 +351,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdCompany_Sync {
             get {
-                return null;
+                return ResourceManager.GetString("cmdCompany_Sync", resourceCulture);
             }
         }
 
@@ -355,7 +360,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDatabase_Backup {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDatabase_Backup", resourceCulture);
             }
         }
 
@@ -364,7 +369,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDatabase_Import {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDatabase_Import", resourceCulture);
             }
         }
 
@@ -373,7 +378,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDatabase_ImportDeviceLog {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDatabase_ImportDeviceLog", resourceCulture);
             }
         }
 
@@ -382,7 +387,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDatabase_ImportUSBLog {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDatabase_ImportUSBLog", resourceCulture);
             }
         }
 
@@ -391,7 +396,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDatabase_Init {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDatabase_Init", resourceCulture);
             }
         }
 
@@ -400,7 +405,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDatabase_Management {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDatabase_Management", resourceCulture);
             }
         }
 
@@ -409,7 +414,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDatabase_Reports {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDatabase_Reports", resourceCulture);
             }
         }
 
@@ -418,7 +423,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDatabase_Restore {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDatabase_Restore", resourceCulture);
             }
         }
 
@@ -427,7 +432,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDelete {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDelete", resourceCulture);
             }
         }
 
@@ -436,7 +441,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDevice_Check {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDevice_Check", resourceCulture);
             }
         }
 
@@ -445,7 +450,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDevice_Connect {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDevice_Connect", resourceCulture);
             }
         }
 
@@ -454,7 +459,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDevice_Disconnect {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDevice_Disconnect", resourceCulture);
             }
         }
 
@@ -463,7 +468,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDevice_Manage {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDevice_Manage", resourceCulture);
             }
         }
 
@@ -472,7 +477,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDevice_Reset {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDevice_Reset", resourceCulture);
             }
         }
 
@@ -481,7 +486,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDevice_SyncTime {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDevice_SyncTime", resourceCulture);
             }
         }
 
@@ -490,7 +495,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDeviceView_Remove {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDeviceView_Remove", resourceCulture);
             }
         }
 
@@ -499,7 +504,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdDownloadLog_Start {
             get {
-                return null;
+                return ResourceManager.GetString("cmdDownloadLog_Start", resourceCulture);
             }
         }
 
@@ -508,7 +513,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdHelp_About {
             get {
-                return null;
+                return ResourceManager.GetString("cmdHelp_About", resourceCulture);
             }
         }
 
@@ -517,7 +522,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdHelp_ViewHelp {
             get {
-                return null;
+                return ResourceManager.GetString("cmdHelp_ViewHelp", resourceCulture);
             }
         }
 
@@ -526,7 +531,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdInquireSupportedDevices {
             get {
-                return null;
+                return ResourceManager.GetString("cmdInquireSupportedDevices", resourceCulture);
             }
         }
 
@@ -535,7 +540,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdMaintenance_Manager {
             get {
-                return null;
+                return ResourceManager.GetString("cmdMaintenance_Manager", resourceCulture);
             }
         }
 
@@ -544,7 +549,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdOk {
             get {
-                return null;
+                return ResourceManager.GetString("cmdOk", resourceCulture);
             }
         }
 
@@ -553,7 +558,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdOkSet {
             get {
-                return null;
+                return ResourceManager.GetString("cmdOkSet", resourceCulture);
             }
         }
 
@@ -562,7 +567,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdRemoveAssignedShift {
             get {
-                return null;
+                return ResourceManager.GetString("cmdRemoveAssignedShift", resourceCulture);
             }
         }
 
@@ -571,7 +576,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdRemoveFinger {
             get {
-                return null;
+                return ResourceManager.GetString("cmdRemoveFinger", resourceCulture);
             }
         }
 
@@ -580,7 +585,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdRetry {
             get {
-                return null;
+                return ResourceManager.GetString("cmdRetry", resourceCulture);
             }
         }
 
@@ -589,7 +594,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdSaveError {
             get {
-                return null;
+                return ResourceManager.GetString("cmdSaveError", resourceCulture);
             }
         }
 
@@ -598,7 +603,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdSchedule_BellTime {
             get {
-                return null;
+                return ResourceManager.GetString("cmdSchedule_BellTime", resourceCulture);
             }
         }
 
@@ -607,7 +612,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdSync_Cancel {
             get {
-                return null;
+                return ResourceManager.GetString("cmdSync_Cancel", resourceCulture);
             }
         }
 
@@ -616,7 +621,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string cmdSync_Start {
             get {
-                return null;
+                return ResourceManager.GetString("cmdSync_Start", resourceCulture);
             }
         }
 
@@ -625,7 +630,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string CultureName {
             get {
-                return null;
+                return ResourceManager.GetString("CultureName", resourceCulture);
             }
         }
 
@@ -634,7 +639,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string DefaultFontFace {
             get {
-                return null;
+                return ResourceManager.GetString("DefaultFontFace", resourceCulture);
             }
         }
 
@@ -643,7 +648,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string DeviceDefaultName {
             get {
-                return null;
+                return ResourceManager.GetString("DeviceDefaultName", resourceCulture);
             }
         }
 
@@ -652,7 +657,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_BellType_External {
             get {
-                return null;
+                return ResourceManager.GetString("enum_BellType_External", resourceCulture);
             }
         }
 
@@ -661,7 +666,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_BellType_Internal {
             get {
-                return null;
+                return ResourceManager.GetString("enum_BellType_Internal", resourceCulture);
             }
         }
 
@@ -670,7 +675,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_EarlyLeavingHandling_Absent {
             get {
-                return null;
+                return ResourceManager.GetString("enum_EarlyLeavingHandling_Absent", resourceCulture);
             }
         }
 
@@ -679,7 +684,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_EarlyLeavingHandling_Early {
             get {
-                return null;
+                return ResourceManager.GetString("enum_EarlyLeavingHandling_Early", resourceCulture);
             }
         }
 
@@ -688,7 +693,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ExceptionClass_BusinessOut {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ExceptionClass_BusinessOut", resourceCulture);
             }
         }
 
@@ -697,7 +702,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ExceptionClass_PersonalOut {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ExceptionClass_PersonalOut", resourceCulture);
             }
         }
 
@@ -706,7 +711,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_Language_Chinese {
             get {
-                return null;
+                return ResourceManager.GetString("enum_Language_Chinese", resourceCulture);
             }
         }
 
@@ -715,7 +720,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_Language_English {
             get {
-                return null;
+                return ResourceManager.GetString("enum_Language_English", resourceCulture);
             }
         }
 
@@ -724,7 +729,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_Language_SystemDefault {
             get {
-                return null;
+                return ResourceManager.GetString("enum_Language_SystemDefault", resourceCulture);
             }
         }
 
@@ -733,7 +738,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_LateComingHandling_Absent {
             get {
-                return null;
+                return ResourceManager.GetString("enum_LateComingHandling_Absent", resourceCulture);
             }
         }
 
@@ -742,7 +747,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_LateComingHandling_Late {
             get {
-                return null;
+                return ResourceManager.GetString("enum_LateComingHandling_Late", resourceCulture);
             }
         }
 
@@ -751,7 +756,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_AttendanceRule {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_AttendanceRule", resourceCulture);
             }
         }
 
@@ -760,7 +765,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_BellTime {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_BellTime", resourceCulture);
             }
         }
 
@@ -769,7 +774,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_Company {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_Company", resourceCulture);
             }
         }
 
@@ -778,7 +783,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_Department {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_Department", resourceCulture);
             }
         }
 
@@ -787,7 +792,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_Device {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_Device", resourceCulture);
             }
         }
 
@@ -796,7 +801,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_Employee {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_Employee", resourceCulture);
             }
         }
 
@@ -805,7 +810,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_Exception {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_Exception", resourceCulture);
             }
         }
 
@@ -814,7 +819,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_Holiday {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_Holiday", resourceCulture);
             }
         }
 
@@ -823,7 +828,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_Manager {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_Manager", resourceCulture);
             }
         }
 
@@ -832,7 +837,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_ManualEntry {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_ManualEntry", resourceCulture);
             }
         }
 
@@ -841,7 +846,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_Overtime {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_Overtime", resourceCulture);
             }
         }
 
@@ -850,7 +855,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_ShiftAssign {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_ShiftAssign", resourceCulture);
             }
         }
 
@@ -859,7 +864,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_MaintenanceEvents_ShiftEdit {
             get {
-                return null;
+                return ResourceManager.GetString("enum_MaintenanceEvents_ShiftEdit", resourceCulture);
             }
         }
 
@@ -868,7 +873,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DeleteAllAttendLogs {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteAllAttendLogs", resourceCulture);
             }
         }
 
@@ -877,7 +882,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DeleteAllEmployees {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteAllEmployees", resourceCulture);
             }
         }
 
@@ -886,13 +891,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DeleteAllLogs {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteAllLogs", resourceCulture);
             }
         }
 
         public static string enum_ManageAction_DeleteAllManageLogs {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteAllManageLogs", resourceCulture);
             }
         }
 
@@ -901,7 +906,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DeleteAttendLogs {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteAttendLogs", resourceCulture);
             }
         }
 
@@ -910,7 +915,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DeleteCard {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteCard", resourceCulture);
             }
         }
 
@@ -919,7 +924,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DeleteEmployee {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteEmployee", resourceCulture);
             }
         }
 
@@ -928,7 +933,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DeleteFace {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteFace", resourceCulture);
             }
         }
 
@@ -937,13 +942,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DeleteFingerprint {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteFingerprint", resourceCulture);
             }
         }
 
         public static string enum_ManageAction_DeleteManageLogs {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteManageLogs", resourceCulture);
             }
         }
 
@@ -952,7 +957,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DeleteManager {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeleteManager", resourceCulture);
             }
         }
 
@@ -961,7 +966,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DeletePassword {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DeletePassword", resourceCulture);
             }
         }
 
@@ -970,25 +975,25 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_DownloadAttendReport {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DownloadAttendReport", resourceCulture);
             }
         }
 
         public static string enum_ManageAction_DownloadAttendSetting {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DownloadAttendSetting", resourceCulture);
             }
         }
 
         public static string enum_ManageAction_DownloadExceptionReport {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DownloadExceptionReport", resourceCulture);
             }
         }
 
         public static string enum_ManageAction_DownloadShiftSetting {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_DownloadShiftSetting", resourceCulture);
             }
         }
 
@@ -997,7 +1002,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_EnrollCard {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_EnrollCard", resourceCulture);
             }
         }
 
@@ -1006,7 +1011,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_EnrollEmployee {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_EnrollEmployee", resourceCulture);
             }
         }
 
@@ -1015,7 +1020,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_EnrollFace {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_EnrollFace", resourceCulture);
             }
         }
 
@@ -1024,7 +1029,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_EnrollFingerprint {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_EnrollFingerprint", resourceCulture);
             }
         }
 
@@ -1033,7 +1038,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_EnrollManager {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_EnrollManager", resourceCulture);
             }
         }
 
@@ -1042,7 +1047,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_EnrollPassword {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_EnrollPassword", resourceCulture);
             }
         }
 
@@ -1051,7 +1056,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_ModifyCommSetting {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_ModifyCommSetting", resourceCulture);
             }
         }
 
@@ -1060,7 +1065,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_ModifyLogSetting {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_ModifyLogSetting", resourceCulture);
             }
         }
 
@@ -1069,7 +1074,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_ModifySystemSetting {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_ModifySystemSetting", resourceCulture);
             }
         }
 
@@ -1078,7 +1083,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_ModifySystemTime {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_ModifySystemTime", resourceCulture);
             }
         }
 
@@ -1087,19 +1092,19 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_ModifyTimezone {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_ModifyTimezone", resourceCulture);
             }
         }
 
         public static string enum_ManageAction_PowerOn {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_PowerOn", resourceCulture);
             }
         }
 
         public static string enum_ManageAction_RestoreDefaultSetting {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_RestoreDefaultSetting", resourceCulture);
             }
         }
 
@@ -1108,7 +1113,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_SetEmployeePeriod {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_SetEmployeePeriod", resourceCulture);
             }
         }
 
@@ -1117,7 +1122,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_SyncUserInfo {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_SyncUserInfo", resourceCulture);
             }
         }
 
@@ -1126,7 +1131,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_Unknown {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_Unknown", resourceCulture);
             }
         }
 
@@ -1135,7 +1140,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_UploadAttendSetting {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_UploadAttendSetting", resourceCulture);
             }
         }
 
@@ -1144,7 +1149,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_ManageAction_UploadShiftSetting {
             get {
-                return null;
+                return ResourceManager.GetString("enum_ManageAction_UploadShiftSetting", resourceCulture);
             }
         }
 
@@ -1153,7 +1158,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_RoleType_Administrator {
             get {
-                return null;
+                return ResourceManager.GetString("enum_RoleType_Administrator", resourceCulture);
             }
         }
 
@@ -1162,7 +1167,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_UserPrivilege_Manager {
             get {
-                return null;
+                return ResourceManager.GetString("enum_UserPrivilege_Manager", resourceCulture);
             }
         }
 
@@ -1171,7 +1176,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_UserPrivilege_SuperManager {
             get {
-                return null;
+                return ResourceManager.GetString("enum_UserPrivilege_SuperManager", resourceCulture);
             }
         }
 
@@ -1180,7 +1185,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string enum_UserPrivilege_User {
             get {
-                return null;
+                return ResourceManager.GetString("enum_UserPrivilege_User", resourceCulture);
             }
         }
 
@@ -1189,7 +1194,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string errAlreadyRunning {
             get {
-                return null;
+                return ResourceManager.GetString("errAlreadyRunning", resourceCulture);
             }
         }
 
@@ -1198,7 +1203,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string errCannotFindHelp {
             get {
-                return null;
+                return ResourceManager.GetString("errCannotFindHelp", resourceCulture);
             }
         }
 
@@ -1207,7 +1212,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esBellTimeOverlapping {
             get {
-                return null;
+                return ResourceManager.GetString("esBellTimeOverlapping", resourceCulture);
             }
         }
 
@@ -1216,7 +1221,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esDateTimeValueOutofRange {
             get {
-                return null;
+                return ResourceManager.GetString("esDateTimeValueOutofRange", resourceCulture);
             }
         }
 
@@ -1225,7 +1230,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esDateValueOutofRange {
             get {
-                return null;
+                return ResourceManager.GetString("esDateValueOutofRange", resourceCulture);
             }
         }
 
@@ -1234,7 +1239,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esDeviceOrdinalOutOfRange {
             get {
-                return null;
+                return ResourceManager.GetString("esDeviceOrdinalOutOfRange", resourceCulture);
             }
         }
 
@@ -1243,7 +1248,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esDuplicatedField {
             get {
-                return null;
+                return ResourceManager.GetString("esDuplicatedField", resourceCulture);
             }
         }
 
@@ -1252,7 +1257,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esEmptyField {
             get {
-                return null;
+                return ResourceManager.GetString("esEmptyField", resourceCulture);
             }
         }
 
@@ -1261,7 +1266,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esEmptyManualEntryTimeSet {
             get {
-                return null;
+                return ResourceManager.GetString("esEmptyManualEntryTimeSet", resourceCulture);
             }
         }
 
@@ -1270,7 +1275,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esExceptionOverlapping {
             get {
-                return null;
+                return ResourceManager.GetString("esExceptionOverlapping", resourceCulture);
             }
         }
 
@@ -1279,7 +1284,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esHolidayOverlapping {
             get {
-                return null;
+                return ResourceManager.GetString("esHolidayOverlapping", resourceCulture);
             }
         }
 
@@ -1288,7 +1293,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esInputStationNumber {
             get {
-                return null;
+                return ResourceManager.GetString("esInputStationNumber", resourceCulture);
             }
         }
 
@@ -1297,7 +1302,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esInvalidValue {
             get {
-                return null;
+                return ResourceManager.GetString("esInvalidValue", resourceCulture);
             }
         }
 
@@ -1306,7 +1311,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esManualEntryDateOverlapping {
             get {
-                return null;
+                return ResourceManager.GetString("esManualEntryDateOverlapping", resourceCulture);
             }
         }
 
@@ -1315,7 +1320,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esManualEntryOverlapping {
             get {
-                return null;
+                return ResourceManager.GetString("esManualEntryOverlapping", resourceCulture);
             }
         }
 
@@ -1324,7 +1329,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esManualEntryTimeRangeTooLong {
             get {
-                return null;
+                return ResourceManager.GetString("esManualEntryTimeRangeTooLong", resourceCulture);
             }
         }
 
@@ -1333,7 +1338,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esOnlyDigitsAreAllowed {
             get {
-                return null;
+                return ResourceManager.GetString("esOnlyDigitsAreAllowed", resourceCulture);
             }
         }
 
@@ -1342,7 +1347,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esOvertimeOverlapping {
             get {
-                return null;
+                return ResourceManager.GetString("esOvertimeOverlapping", resourceCulture);
             }
         }
 
@@ -1351,7 +1356,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esOvertimeRangeTooLong {
             get {
-                return null;
+                return ResourceManager.GetString("esOvertimeRangeTooLong", resourceCulture);
             }
         }
 
@@ -1360,7 +1365,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esPasswordTooLong {
             get {
-                return null;
+                return ResourceManager.GetString("esPasswordTooLong", resourceCulture);
             }
         }
 
@@ -1369,7 +1374,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esPasswordTooShort {
             get {
-                return null;
+                return ResourceManager.GetString("esPasswordTooShort", resourceCulture);
             }
         }
 
@@ -1378,7 +1383,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esShiftTimeRangeTooLong {
             get {
-                return null;
+                return ResourceManager.GetString("esShiftTimeRangeTooLong", resourceCulture);
             }
         }
 
@@ -1387,7 +1392,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esValueOutofRangeMax {
             get {
-                return null;
+                return ResourceManager.GetString("esValueOutofRangeMax", resourceCulture);
             }
         }
 
@@ -1396,7 +1401,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esValueOutofRangeMin {
             get {
-                return null;
+                return ResourceManager.GetString("esValueOutofRangeMin", resourceCulture);
             }
         }
 
@@ -1405,7 +1410,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string esValueOutofRangeMinMax {
             get {
-                return null;
+                return ResourceManager.GetString("esValueOutofRangeMinMax", resourceCulture);
             }
         }
 
@@ -1414,7 +1419,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string groupDevice_Tools {
             get {
-                return null;
+                return ResourceManager.GetString("groupDevice_Tools", resourceCulture);
             }
         }
 
@@ -1423,7 +1428,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string groupDownload_Actions {
             get {
-                return null;
+                return ResourceManager.GetString("groupDownload_Actions", resourceCulture);
             }
         }
 
@@ -1432,7 +1437,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string groupSync_Actions {
             get {
-                return null;
+                return ResourceManager.GetString("groupSync_Actions", resourceCulture);
             }
         }
 
@@ -1441,25 +1446,25 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string groupSync_SyncMode {
             get {
-                return null;
+                return ResourceManager.GetString("groupSync_SyncMode", resourceCulture);
             }
         }
 
         public static string hdrAbnormalLogList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAbnormalLogList", resourceCulture);
             }
         }
 
         public static string hdrAbsentCountInMonth {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAbsentCountInMonth", resourceCulture);
             }
         }
 
         public static string hdrAbsentEmployees {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAbsentEmployees", resourceCulture);
             }
         }
 
@@ -1468,7 +1473,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrAdd {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAdd", resourceCulture);
             }
         }
 
@@ -1477,7 +1482,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrAddDept {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAddDept", resourceCulture);
             }
         }
 
@@ -1486,7 +1491,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrAfternoon {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAfternoon", resourceCulture);
             }
         }
 
@@ -1495,7 +1500,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrAppOptions_Environment {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAppOptions_Environment", resourceCulture);
             }
         }
 
@@ -1504,7 +1509,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrAppOptions_General {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAppOptions_General", resourceCulture);
             }
         }
 
@@ -1513,7 +1518,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrAppOptions_P2P {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAppOptions_P2P", resourceCulture);
             }
         }
 
@@ -1522,7 +1527,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrAttendAbnormals {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAttendAbnormals", resourceCulture);
             }
         }
 
@@ -1531,7 +1536,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrAttendanceCalculation {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAttendanceCalculation", resourceCulture);
             }
         }
 
@@ -1540,7 +1545,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrAttendanceStatus {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAttendanceStatus", resourceCulture);
             }
         }
 
@@ -1549,13 +1554,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrAttendLogList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAttendLogList", resourceCulture);
             }
         }
 
         public static string hdrAttendStatistics {
             get {
-                return null;
+                return ResourceManager.GetString("hdrAttendStatistics", resourceCulture);
             }
         }
 
@@ -1564,7 +1569,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrBellLength {
             get {
-                return null;
+                return ResourceManager.GetString("hdrBellLength", resourceCulture);
             }
         }
 
@@ -1573,7 +1578,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrBellTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrBellTime", resourceCulture);
             }
         }
 
@@ -1582,7 +1587,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrBellTimeList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrBellTimeList", resourceCulture);
             }
         }
 
@@ -1591,7 +1596,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrBellTimeOrdinal {
             get {
-                return null;
+                return ResourceManager.GetString("hdrBellTimeOrdinal", resourceCulture);
             }
         }
 
@@ -1600,7 +1605,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrBellType {
             get {
-                return null;
+                return ResourceManager.GetString("hdrBellType", resourceCulture);
             }
         }
 
@@ -1609,7 +1614,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrCancel {
             get {
-                return null;
+                return ResourceManager.GetString("hdrCancel", resourceCulture);
             }
         }
 
@@ -1618,7 +1623,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrCheckIn {
             get {
-                return null;
+                return ResourceManager.GetString("hdrCheckIn", resourceCulture);
             }
         }
 
@@ -1627,7 +1632,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrCheckOut {
             get {
-                return null;
+                return ResourceManager.GetString("hdrCheckOut", resourceCulture);
             }
         }
 
@@ -1636,13 +1641,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrCommMode {
             get {
-                return null;
+                return ResourceManager.GetString("hdrCommMode", resourceCulture);
             }
         }
 
         public static string hdrCompanyInfo {
             get {
-                return null;
+                return ResourceManager.GetString("hdrCompanyInfo", resourceCulture);
             }
         }
 
@@ -1651,7 +1656,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDashboard {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDashboard", resourceCulture);
             }
         }
 
@@ -1660,7 +1665,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDate {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDate", resourceCulture);
             }
         }
 
@@ -1669,7 +1674,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDateTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDateTime", resourceCulture);
             }
         }
 
@@ -1678,7 +1683,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDefaultManager {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDefaultManager", resourceCulture);
             }
         }
 
@@ -1687,13 +1692,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDeptID {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeptID", resourceCulture);
             }
         }
 
         public static string hdrDeptList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeptList", resourceCulture);
             }
         }
 
@@ -1702,7 +1707,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDeptName {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeptName", resourceCulture);
             }
         }
 
@@ -1711,7 +1716,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDeptNote {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeptNote", resourceCulture);
             }
         }
 
@@ -1720,7 +1725,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDeptPhone {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeptPhone", resourceCulture);
             }
         }
 
@@ -1729,7 +1734,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDeviceAddress {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceAddress", resourceCulture);
             }
         }
 
@@ -1738,25 +1743,25 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDeviceConnectMode {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceConnectMode", resourceCulture);
             }
         }
 
         public static string hdrDeviceConnectMode_Internet {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceConnectMode_Internet", resourceCulture);
             }
         }
 
         public static string hdrDeviceConnectMode_Local {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceConnectMode_Local", resourceCulture);
             }
         }
 
         public static string hdrDeviceIP {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceIP", resourceCulture);
             }
         }
 
@@ -1765,13 +1770,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDeviceList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceList", resourceCulture);
             }
         }
 
         public static string hdrDeviceModel {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceModel", resourceCulture);
             }
         }
 
@@ -1780,55 +1785,55 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDeviceName {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceName", resourceCulture);
             }
         }
 
         public static string hdrDeviceOnlineStatus {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceOnlineStatus", resourceCulture);
             }
         }
 
         public static string hdrDeviceOperation {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceOperation", resourceCulture);
             }
         }
 
         public static string hdrDeviceOrdinal {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceOrdinal", resourceCulture);
             }
         }
 
         public static string hdrDeviceRealtimeDownloadStatus {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceRealtimeDownloadStatus", resourceCulture);
             }
         }
 
         public static string hdrDeviceSN {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceSN", resourceCulture);
             }
         }
 
         public static string hdrDeviceStatus_Offline {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceStatus_Offline", resourceCulture);
             }
         }
 
         public static string hdrDeviceStatus_Online {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceStatus_Online", resourceCulture);
             }
         }
 
         public static string hdrDeviceUniqueId {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDeviceUniqueId", resourceCulture);
             }
         }
 
@@ -1837,7 +1842,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDownload {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDownload", resourceCulture);
             }
         }
 
@@ -1846,13 +1851,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrDownloadFromDevices {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDownloadFromDevices", resourceCulture);
             }
         }
 
         public static string hdrDownloadLog_SelectDevice {
             get {
-                return null;
+                return ResourceManager.GetString("hdrDownloadLog_SelectDevice", resourceCulture);
             }
         }
 
@@ -1861,7 +1866,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEdit {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEdit", resourceCulture);
             }
         }
 
@@ -1870,7 +1875,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplAssignedDevices {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplAssignedDevices", resourceCulture);
             }
         }
 
@@ -1879,7 +1884,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplCard {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplCard", resourceCulture);
             }
         }
 
@@ -1888,7 +1893,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplDepartment {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplDepartment", resourceCulture);
             }
         }
 
@@ -1897,7 +1902,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplFace {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplFace", resourceCulture);
             }
         }
 
@@ -1906,7 +1911,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplFinger {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplFinger", resourceCulture);
             }
         }
 
@@ -1915,7 +1920,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplIDCard {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplIDCard", resourceCulture);
             }
         }
 
@@ -1924,7 +1929,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplListInDevice {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplListInDevice", resourceCulture);
             }
         }
 
@@ -1933,7 +1938,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplName {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplName", resourceCulture);
             }
         }
 
@@ -1942,7 +1947,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplNo {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplNo", resourceCulture);
             }
         }
 
@@ -1951,7 +1956,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmployee {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmployee", resourceCulture);
             }
         }
 
@@ -1960,13 +1965,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmployeeCount {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmployeeCount", resourceCulture);
             }
         }
 
         public static string hdrEmployeeList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmployeeList", resourceCulture);
             }
         }
 
@@ -1975,7 +1980,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplPhone {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplPhone", resourceCulture);
             }
         }
 
@@ -1984,7 +1989,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplPos {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplPos", resourceCulture);
             }
         }
 
@@ -1993,7 +1998,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplPrivilege {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplPrivilege", resourceCulture);
             }
         }
 
@@ -2002,7 +2007,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplPwd {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplPwd", resourceCulture);
             }
         }
 
@@ -2011,7 +2016,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEmplRegisterDate {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEmplRegisterDate", resourceCulture);
             }
         }
 
@@ -2020,7 +2025,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEndDate {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEndDate", resourceCulture);
             }
         }
 
@@ -2029,13 +2034,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrEndTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrEndTime", resourceCulture);
             }
         }
 
         public static string hdrExceptionList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrExceptionList", resourceCulture);
             }
         }
 
@@ -2044,7 +2049,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrExceptReason {
             get {
-                return null;
+                return ResourceManager.GetString("hdrExceptReason", resourceCulture);
             }
         }
 
@@ -2053,7 +2058,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrExceptType {
             get {
-                return null;
+                return ResourceManager.GetString("hdrExceptType", resourceCulture);
             }
         }
 
@@ -2062,7 +2067,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrExistingEmployees {
             get {
-                return null;
+                return ResourceManager.GetString("hdrExistingEmployees", resourceCulture);
             }
         }
 
@@ -2071,7 +2076,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrExport {
             get {
-                return null;
+                return ResourceManager.GetString("hdrExport", resourceCulture);
             }
         }
 
@@ -2080,7 +2085,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrFingerEnroll {
             get {
-                return null;
+                return ResourceManager.GetString("hdrFingerEnroll", resourceCulture);
             }
         }
 
@@ -2089,7 +2094,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrFingerNo {
             get {
-                return null;
+                return ResourceManager.GetString("hdrFingerNo", resourceCulture);
             }
         }
 
@@ -2098,7 +2103,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrFirmware {
             get {
-                return null;
+                return ResourceManager.GetString("hdrFirmware", resourceCulture);
             }
         }
 
@@ -2107,7 +2112,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrGoingOffWork {
             get {
-                return null;
+                return ResourceManager.GetString("hdrGoingOffWork", resourceCulture);
             }
         }
 
@@ -2116,7 +2121,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrGoingToWork {
             get {
-                return null;
+                return ResourceManager.GetString("hdrGoingToWork", resourceCulture);
             }
         }
 
@@ -2125,13 +2130,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrHolidayDays {
             get {
-                return null;
+                return ResourceManager.GetString("hdrHolidayDays", resourceCulture);
             }
         }
 
         public static string hdrHolidayList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrHolidayList", resourceCulture);
             }
         }
 
@@ -2140,7 +2145,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrHolidayName {
             get {
-                return null;
+                return ResourceManager.GetString("hdrHolidayName", resourceCulture);
             }
         }
 
@@ -2149,7 +2154,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrHolidayStart {
             get {
-                return null;
+                return ResourceManager.GetString("hdrHolidayStart", resourceCulture);
             }
         }
 
@@ -2158,7 +2163,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrIsDefaultShift {
             get {
-                return null;
+                return ResourceManager.GetString("hdrIsDefaultShift", resourceCulture);
             }
         }
 
@@ -2167,7 +2172,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrMaintenanceLogs {
             get {
-                return null;
+                return ResourceManager.GetString("hdrMaintenanceLogs", resourceCulture);
             }
         }
 
@@ -2176,7 +2181,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrManageAction {
             get {
-                return null;
+                return ResourceManager.GetString("hdrManageAction", resourceCulture);
             }
         }
 
@@ -2185,7 +2190,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrManageLogList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrManageLogList", resourceCulture);
             }
         }
 
@@ -2194,13 +2199,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrManager {
             get {
-                return null;
+                return ResourceManager.GetString("hdrManager", resourceCulture);
             }
         }
 
         public static string hdrManagerList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrManagerList", resourceCulture);
             }
         }
 
@@ -2209,7 +2214,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrManageTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrManageTime", resourceCulture);
             }
         }
 
@@ -2218,7 +2223,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrManualEntryAfternoon {
             get {
-                return null;
+                return ResourceManager.GetString("hdrManualEntryAfternoon", resourceCulture);
             }
         }
 
@@ -2227,13 +2232,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrManualEntryDate {
             get {
-                return null;
+                return ResourceManager.GetString("hdrManualEntryDate", resourceCulture);
             }
         }
 
         public static string hdrManualEntryList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrManualEntryList", resourceCulture);
             }
         }
 
@@ -2242,7 +2247,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrManualEntryMorning {
             get {
-                return null;
+                return ResourceManager.GetString("hdrManualEntryMorning", resourceCulture);
             }
         }
 
@@ -2251,25 +2256,25 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrManualEntryOvertime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrManualEntryOvertime", resourceCulture);
             }
         }
 
         public static string hdrMappedEmplDept {
             get {
-                return null;
+                return ResourceManager.GetString("hdrMappedEmplDept", resourceCulture);
             }
         }
 
         public static string hdrMappedEmplName {
             get {
-                return null;
+                return ResourceManager.GetString("hdrMappedEmplName", resourceCulture);
             }
         }
 
         public static string hdrMappedEmplNo {
             get {
-                return null;
+                return ResourceManager.GetString("hdrMappedEmplNo", resourceCulture);
             }
         }
 
@@ -2278,7 +2283,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrMontlyStatistics {
             get {
-                return null;
+                return ResourceManager.GetString("hdrMontlyStatistics", resourceCulture);
             }
         }
 
@@ -2287,7 +2292,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrMorning {
             get {
-                return null;
+                return ResourceManager.GetString("hdrMorning", resourceCulture);
             }
         }
 
@@ -2296,7 +2301,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrNo {
             get {
-                return null;
+                return ResourceManager.GetString("hdrNo", resourceCulture);
             }
         }
 
@@ -2305,7 +2310,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrOperator {
             get {
-                return null;
+                return ResourceManager.GetString("hdrOperator", resourceCulture);
             }
         }
 
@@ -2314,13 +2319,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrOvertimeDate {
             get {
-                return null;
+                return ResourceManager.GetString("hdrOvertimeDate", resourceCulture);
             }
         }
 
         public static string hdrOvertimeList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrOvertimeList", resourceCulture);
             }
         }
 
@@ -2329,7 +2334,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrPageSetup {
             get {
-                return null;
+                return ResourceManager.GetString("hdrPageSetup", resourceCulture);
             }
         }
 
@@ -2338,7 +2343,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrPassword {
             get {
-                return null;
+                return ResourceManager.GetString("hdrPassword", resourceCulture);
             }
         }
 
@@ -2347,7 +2352,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrPort {
             get {
-                return null;
+                return ResourceManager.GetString("hdrPort", resourceCulture);
             }
         }
 
@@ -2356,7 +2361,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrPortNumber {
             get {
-                return null;
+                return ResourceManager.GetString("hdrPortNumber", resourceCulture);
             }
         }
 
@@ -2365,7 +2370,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrPrefix_Auto {
             get {
-                return null;
+                return ResourceManager.GetString("hdrPrefix_Auto", resourceCulture);
             }
         }
 
@@ -2374,7 +2379,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrPrint {
             get {
-                return null;
+                return ResourceManager.GetString("hdrPrint", resourceCulture);
             }
         }
 
@@ -2383,7 +2388,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrRegisteredDevices {
             get {
-                return null;
+                return ResourceManager.GetString("hdrRegisteredDevices", resourceCulture);
             }
         }
 
@@ -2392,7 +2397,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrRemarks {
             get {
-                return null;
+                return ResourceManager.GetString("hdrRemarks", resourceCulture);
             }
         }
 
@@ -2401,7 +2406,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrRemove {
             get {
-                return null;
+                return ResourceManager.GetString("hdrRemove", resourceCulture);
             }
         }
 
@@ -2410,7 +2415,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrReturn {
             get {
-                return null;
+                return ResourceManager.GetString("hdrReturn", resourceCulture);
             }
         }
 
@@ -2419,7 +2424,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrRoleType {
             get {
-                return null;
+                return ResourceManager.GetString("hdrRoleType", resourceCulture);
             }
         }
 
@@ -2428,7 +2433,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSave {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSave", resourceCulture);
             }
         }
 
@@ -2437,7 +2442,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrServerAddress {
             get {
-                return null;
+                return ResourceManager.GetString("hdrServerAddress", resourceCulture);
             }
         }
 
@@ -2446,7 +2451,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrShift1 {
             get {
-                return null;
+                return ResourceManager.GetString("hdrShift1", resourceCulture);
             }
         }
 
@@ -2455,7 +2460,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrShift2 {
             get {
-                return null;
+                return ResourceManager.GetString("hdrShift2", resourceCulture);
             }
         }
 
@@ -2464,13 +2469,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrShift3 {
             get {
-                return null;
+                return ResourceManager.GetString("hdrShift3", resourceCulture);
             }
         }
 
         public static string hdrShiftAssignList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrShiftAssignList", resourceCulture);
             }
         }
 
@@ -2479,7 +2484,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrShiftID {
             get {
-                return null;
+                return ResourceManager.GetString("hdrShiftID", resourceCulture);
             }
         }
 
@@ -2488,13 +2493,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrShiftInTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrShiftInTime", resourceCulture);
             }
         }
 
         public static string hdrShiftList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrShiftList", resourceCulture);
             }
         }
 
@@ -2503,13 +2508,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrShiftOutTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrShiftOutTime", resourceCulture);
             }
         }
 
         public static string hdrShiftTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrShiftTime", resourceCulture);
             }
         }
 
@@ -2518,7 +2523,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrStartDate {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStartDate", resourceCulture);
             }
         }
 
@@ -2527,187 +2532,187 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrStartTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStartTime", resourceCulture);
             }
         }
 
         public static string hdrStatAbnormal {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatAbnormal", resourceCulture);
             }
         }
 
         public static string hdrStatAbsence {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatAbsence", resourceCulture);
             }
         }
 
         public static string hdrStatAddPay {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatAddPay", resourceCulture);
             }
         }
 
         public static string hdrStatAddPayAllowance {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatAddPayAllowance", resourceCulture);
             }
         }
 
         public static string hdrStatAddPayNormal {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatAddPayNormal", resourceCulture);
             }
         }
 
         public static string hdrStatAddPayOvertime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatAddPayOvertime", resourceCulture);
             }
         }
 
         public static string hdrStatEarly {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatEarly", resourceCulture);
             }
         }
 
         public static string hdrStatEarly_Minutes {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatEarly_Minutes", resourceCulture);
             }
         }
 
         public static string hdrStatEarly_Times {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatEarly_Times", resourceCulture);
             }
         }
 
         public static string hdrStatLate {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatLate", resourceCulture);
             }
         }
 
         public static string hdrStatLate_Minutes {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatLate_Minutes", resourceCulture);
             }
         }
 
         public static string hdrStatLate_Times {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatLate_Times", resourceCulture);
             }
         }
 
         public static string hdrStatLeave {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatLeave", resourceCulture);
             }
         }
 
         public static string hdrStatLeavePay {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatLeavePay", resourceCulture);
             }
         }
 
         public static string hdrStatLeavePayDeduction {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatLeavePayDeduction", resourceCulture);
             }
         }
 
         public static string hdrStatLeavePayLateEarly {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatLeavePayLateEarly", resourceCulture);
             }
         }
 
         public static string hdrStatLeavePayNoPaidLeave {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatLeavePayNoPaidLeave", resourceCulture);
             }
         }
 
         public static string hdrStatOvertime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatOvertime", resourceCulture);
             }
         }
 
         public static string hdrStatOvertime_Normal {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatOvertime_Normal", resourceCulture);
             }
         }
 
         public static string hdrStatOvertime_Special {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatOvertime_Special", resourceCulture);
             }
         }
 
         public static string hdrStatPayroll {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatPayroll", resourceCulture);
             }
         }
 
         public static string hdrStatPeriod {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatPeriod", resourceCulture);
             }
         }
 
         public static string hdrStatTitle {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatTitle", resourceCulture);
             }
         }
 
         public static string hdrStatTrip {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatTrip", resourceCulture);
             }
         }
 
         public static string hdrStatUserID {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatUserID", resourceCulture);
             }
         }
 
         public static string hdrStatWorkingDays {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatWorkingDays", resourceCulture);
             }
         }
 
         public static string hdrStatWorkingTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatWorkingTime", resourceCulture);
             }
         }
 
         public static string hdrStatWorkingTime_Assigned {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatWorkingTime_Assigned", resourceCulture);
             }
         }
 
         public static string hdrStatWorkingTime_Real {
             get {
-                return null;
+                return ResourceManager.GetString("hdrStatWorkingTime_Real", resourceCulture);
             }
         }
 
         public static string hdrSupportedDeviceList {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSupportedDeviceList", resourceCulture);
             }
         }
 
@@ -2716,7 +2721,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSync {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSync", resourceCulture);
             }
         }
 
@@ -2725,7 +2730,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSync_FetchDevice {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSync_FetchDevice", resourceCulture);
             }
         }
 
@@ -2734,7 +2739,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSync_ReviewChanges {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSync_ReviewChanges", resourceCulture);
             }
         }
 
@@ -2743,7 +2748,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSync_SelectDevice {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSync_SelectDevice", resourceCulture);
             }
         }
 
@@ -2752,7 +2757,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSyncFile {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSyncFile", resourceCulture);
             }
         }
 
@@ -2761,13 +2766,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSyncItemName {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSyncItemName", resourceCulture);
             }
         }
 
         public static string hdrSyncReview_BellTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSyncReview_BellTime", resourceCulture);
             }
         }
 
@@ -2776,7 +2781,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSyncReview_Department {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSyncReview_Department", resourceCulture);
             }
         }
 
@@ -2785,7 +2790,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSyncReview_Employee {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSyncReview_Employee", resourceCulture);
             }
         }
 
@@ -2794,7 +2799,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSyncState {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSyncState", resourceCulture);
             }
         }
 
@@ -2803,13 +2808,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrSystemAdministrator {
             get {
-                return null;
+                return ResourceManager.GetString("hdrSystemAdministrator", resourceCulture);
             }
         }
 
         public static string hdrTicketNo {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTicketNo", resourceCulture);
             }
         }
 
@@ -2818,7 +2823,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrTodayAttendance {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTodayAttendance", resourceCulture);
             }
         }
 
@@ -2827,7 +2832,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrTotalAbnormalMinutes {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalAbnormalMinutes", resourceCulture);
             }
         }
 
@@ -2836,7 +2841,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrTotalAbnormalsInMonth {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalAbnormalsInMonth", resourceCulture);
             }
         }
 
@@ -2845,7 +2850,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrTotalEarlyInMonth {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalEarlyInMonth", resourceCulture);
             }
         }
 
@@ -2854,7 +2859,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrTotalEarlyMinutes {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalEarlyMinutes", resourceCulture);
             }
         }
 
@@ -2863,7 +2868,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrTotalFixRecordsInMonth {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalFixRecordsInMonth", resourceCulture);
             }
         }
 
@@ -2872,7 +2877,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrTotalLateMinutes {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalLateMinutes", resourceCulture);
             }
         }
 
@@ -2881,19 +2886,19 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrTotalLatesInMonth {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalLatesInMonth", resourceCulture);
             }
         }
 
         public static string hdrTotalLeaveCountInMonth {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalLeaveCountInMonth", resourceCulture);
             }
         }
 
         public static string hdrTotalLeavesInMonth {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalLeavesInMonth", resourceCulture);
             }
         }
 
@@ -2902,7 +2907,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrTotalMissingsInMonth {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalMissingsInMonth", resourceCulture);
             }
         }
 
@@ -2911,13 +2916,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrTotalTripsInMonth {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTotalTripsInMonth", resourceCulture);
             }
         }
 
         public static string hdrTripCountInMonth {
             get {
-                return null;
+                return ResourceManager.GetString("hdrTripCountInMonth", resourceCulture);
             }
         }
 
@@ -2926,7 +2931,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrUnitPostfix_People {
             get {
-                return null;
+                return ResourceManager.GetString("hdrUnitPostfix_People", resourceCulture);
             }
         }
 
@@ -2935,7 +2940,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrUpload {
             get {
-                return null;
+                return ResourceManager.GetString("hdrUpload", resourceCulture);
             }
         }
 
@@ -2944,7 +2949,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrUploadToDevices {
             get {
-                return null;
+                return ResourceManager.GetString("hdrUploadToDevices", resourceCulture);
             }
         }
 
@@ -2953,55 +2958,55 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrVerifier {
             get {
-                return null;
+                return ResourceManager.GetString("hdrVerifier", resourceCulture);
             }
         }
 
         public static string hdrWeekdayMask {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWeekdayMask", resourceCulture);
             }
         }
 
         public static string hdrWeekdayMaskFri {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWeekdayMaskFri", resourceCulture);
             }
         }
 
         public static string hdrWeekdayMaskMon {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWeekdayMaskMon", resourceCulture);
             }
         }
 
         public static string hdrWeekdayMaskSat {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWeekdayMaskSat", resourceCulture);
             }
         }
 
         public static string hdrWeekdayMaskSun {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWeekdayMaskSun", resourceCulture);
             }
         }
 
         public static string hdrWeekdayMaskThu {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWeekdayMaskThu", resourceCulture);
             }
         }
 
         public static string hdrWeekdayMaskTue {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWeekdayMaskTue", resourceCulture);
             }
         }
 
         public static string hdrWeekdayMaskWed {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWeekdayMaskWed", resourceCulture);
             }
         }
 
@@ -3010,13 +3015,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrWeekdayShortNames {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWeekdayShortNames", resourceCulture);
             }
         }
 
         public static string hdrWeekendSettings {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWeekendSettings", resourceCulture);
             }
         }
 
@@ -3025,7 +3030,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string hdrWorkTime {
             get {
-                return null;
+                return ResourceManager.GetString("hdrWorkTime", resourceCulture);
             }
         }
 
@@ -3034,7 +3039,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblAppOptions_AutoLogoutTime {
             get {
-                return null;
+                return ResourceManager.GetString("lblAppOptions_AutoLogoutTime", resourceCulture);
             }
         }
 
@@ -3043,7 +3048,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblAppOptions_AutoSyncTime {
             get {
-                return null;
+                return ResourceManager.GetString("lblAppOptions_AutoSyncTime", resourceCulture);
             }
         }
 
@@ -3052,7 +3057,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblAppOptions_InterfaceLanguage {
             get {
-                return null;
+                return ResourceManager.GetString("lblAppOptions_InterfaceLanguage", resourceCulture);
             }
         }
 
@@ -3061,7 +3066,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblAppOptions_MinimizeAfterStartup {
             get {
-                return null;
+                return ResourceManager.GetString("lblAppOptions_MinimizeAfterStartup", resourceCulture);
             }
         }
 
@@ -3070,7 +3075,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblAppOptions_MinimizeToSystemTray {
             get {
-                return null;
+                return ResourceManager.GetString("lblAppOptions_MinimizeToSystemTray", resourceCulture);
             }
         }
 
@@ -3079,7 +3084,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblAppOptions_RealtimeUpdateInterval {
             get {
-                return null;
+                return ResourceManager.GetString("lblAppOptions_RealtimeUpdateInterval", resourceCulture);
             }
         }
 
@@ -3088,7 +3093,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblAppOptions_RunOnSystemStartup {
             get {
-                return null;
+                return ResourceManager.GetString("lblAppOptions_RunOnSystemStartup", resourceCulture);
             }
         }
 
@@ -3097,7 +3102,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblAppOptions_ShowAlwaysOnTopmost {
             get {
-                return null;
+                return ResourceManager.GetString("lblAppOptions_ShowAlwaysOnTopmost", resourceCulture);
             }
         }
 
@@ -3106,7 +3111,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblCompanyAddress {
             get {
-                return null;
+                return ResourceManager.GetString("lblCompanyAddress", resourceCulture);
             }
         }
 
@@ -3115,7 +3120,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblCompanyCode {
             get {
-                return null;
+                return ResourceManager.GetString("lblCompanyCode", resourceCulture);
             }
         }
 
@@ -3124,7 +3129,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblCompanyCorporation {
             get {
-                return null;
+                return ResourceManager.GetString("lblCompanyCorporation", resourceCulture);
             }
         }
 
@@ -3133,7 +3138,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblCompanyEmail {
             get {
-                return null;
+                return ResourceManager.GetString("lblCompanyEmail", resourceCulture);
             }
         }
 
@@ -3142,7 +3147,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblCompanyFounding {
             get {
-                return null;
+                return ResourceManager.GetString("lblCompanyFounding", resourceCulture);
             }
         }
 
@@ -3151,7 +3156,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblCompanyName {
             get {
-                return null;
+                return ResourceManager.GetString("lblCompanyName", resourceCulture);
             }
         }
 
@@ -3160,7 +3165,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblCompanyPhone {
             get {
-                return null;
+                return ResourceManager.GetString("lblCompanyPhone", resourceCulture);
             }
         }
 
@@ -3169,7 +3174,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblCompanyWebsite {
             get {
-                return null;
+                return ResourceManager.GetString("lblCompanyWebsite", resourceCulture);
             }
         }
 
@@ -3178,13 +3183,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblCurrentMonth {
             get {
-                return null;
+                return ResourceManager.GetString("lblCurrentMonth", resourceCulture);
             }
         }
 
         public static string lblDbBackupFile {
             get {
-                return null;
+                return ResourceManager.GetString("lblDbBackupFile", resourceCulture);
             }
         }
 
@@ -3193,7 +3198,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblDetails {
             get {
-                return null;
+                return ResourceManager.GetString("lblDetails", resourceCulture);
             }
         }
 
@@ -3202,7 +3207,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblDevicesInInternet {
             get {
-                return null;
+                return ResourceManager.GetString("lblDevicesInInternet", resourceCulture);
             }
         }
 
@@ -3211,7 +3216,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblDevicesInIntranet {
             get {
-                return null;
+                return ResourceManager.GetString("lblDevicesInIntranet", resourceCulture);
             }
         }
 
@@ -3220,7 +3225,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblDUID {
             get {
-                return null;
+                return ResourceManager.GetString("lblDUID", resourceCulture);
             }
         }
 
@@ -3229,7 +3234,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblEmplAndDeptInfo {
             get {
-                return null;
+                return ResourceManager.GetString("lblEmplAndDeptInfo", resourceCulture);
             }
         }
 
@@ -3238,7 +3243,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblEnterCommPassword {
             get {
-                return null;
+                return ResourceManager.GetString("lblEnterCommPassword", resourceCulture);
             }
         }
 
@@ -3247,7 +3252,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblFilterPeriod {
             get {
-                return null;
+                return ResourceManager.GetString("lblFilterPeriod", resourceCulture);
             }
         }
 
@@ -3256,7 +3261,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblIgnoreRecordsWithin {
             get {
-                return null;
+                return ResourceManager.GetString("lblIgnoreRecordsWithin", resourceCulture);
             }
         }
 
@@ -3265,7 +3270,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblLogFiles {
             get {
-                return null;
+                return ResourceManager.GetString("lblLogFiles", resourceCulture);
             }
         }
 
@@ -3274,7 +3279,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblMaxOvertimeLimit {
             get {
-                return null;
+                return ResourceManager.GetString("lblMaxOvertimeLimit", resourceCulture);
             }
         }
 
@@ -3283,7 +3288,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblMaxShiftLimit {
             get {
-                return null;
+                return ResourceManager.GetString("lblMaxShiftLimit", resourceCulture);
             }
         }
 
@@ -3292,7 +3297,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblMinutes {
             get {
-                return null;
+                return ResourceManager.GetString("lblMinutes", resourceCulture);
             }
         }
 
@@ -3301,7 +3306,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblPleaseSelectWeekends {
             get {
-                return null;
+                return ResourceManager.GetString("lblPleaseSelectWeekends", resourceCulture);
             }
         }
 
@@ -3310,7 +3315,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblPort {
             get {
-                return null;
+                return ResourceManager.GetString("lblPort", resourceCulture);
             }
         }
 
@@ -3319,7 +3324,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblReportDate {
             get {
-                return null;
+                return ResourceManager.GetString("lblReportDate", resourceCulture);
             }
         }
 
@@ -3328,7 +3333,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblSaturdayAttend {
             get {
-                return null;
+                return ResourceManager.GetString("lblSaturdayAttend", resourceCulture);
             }
         }
 
@@ -3337,7 +3342,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblServerAddress {
             get {
-                return null;
+                return ResourceManager.GetString("lblServerAddress", resourceCulture);
             }
         }
 
@@ -3346,7 +3351,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblSetMinutesEarly_Postfix {
             get {
-                return null;
+                return ResourceManager.GetString("lblSetMinutesEarly_Postfix", resourceCulture);
             }
         }
 
@@ -3355,7 +3360,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblSetMinutesEarly_Prefix {
             get {
-                return null;
+                return ResourceManager.GetString("lblSetMinutesEarly_Prefix", resourceCulture);
             }
         }
 
@@ -3364,7 +3369,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblSetMinutesLate_Postfix {
             get {
-                return null;
+                return ResourceManager.GetString("lblSetMinutesLate_Postfix", resourceCulture);
             }
         }
 
@@ -3373,7 +3378,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblSetMinutesLate_Prefix {
             get {
-                return null;
+                return ResourceManager.GetString("lblSetMinutesLate_Prefix", resourceCulture);
             }
         }
 
@@ -3382,7 +3387,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblSetMinutesPerDay {
             get {
-                return null;
+                return ResourceManager.GetString("lblSetMinutesPerDay", resourceCulture);
             }
         }
 
@@ -3391,7 +3396,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblSetTo_ForNoCheckin {
             get {
-                return null;
+                return ResourceManager.GetString("lblSetTo_ForNoCheckin", resourceCulture);
             }
         }
 
@@ -3400,7 +3405,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblSetTo_ForNoCheckout {
             get {
-                return null;
+                return ResourceManager.GetString("lblSetTo_ForNoCheckout", resourceCulture);
             }
         }
 
@@ -3409,7 +3414,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblShiftAndAssignInfo {
             get {
-                return null;
+                return ResourceManager.GetString("lblShiftAndAssignInfo", resourceCulture);
             }
         }
 
@@ -3418,7 +3423,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string lblSundayAttend {
             get {
-                return null;
+                return ResourceManager.GetString("lblSundayAttend", resourceCulture);
             }
         }
 
@@ -3427,7 +3432,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string maskYear {
             get {
-                return null;
+                return ResourceManager.GetString("maskYear", resourceCulture);
             }
         }
 
@@ -3436,7 +3441,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuAttendance {
             get {
-                return null;
+                return ResourceManager.GetString("mnuAttendance", resourceCulture);
             }
         }
 
@@ -3445,7 +3450,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuCompany {
             get {
-                return null;
+                return ResourceManager.GetString("mnuCompany", resourceCulture);
             }
         }
 
@@ -3454,7 +3459,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuDatabase {
             get {
-                return null;
+                return ResourceManager.GetString("mnuDatabase", resourceCulture);
             }
         }
 
@@ -3463,7 +3468,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuDatabase_CleanLog {
             get {
-                return null;
+                return ResourceManager.GetString("mnuDatabase_CleanLog", resourceCulture);
             }
         }
 
@@ -3472,7 +3477,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuDatabase_Init {
             get {
-                return null;
+                return ResourceManager.GetString("mnuDatabase_Init", resourceCulture);
             }
         }
 
@@ -3481,7 +3486,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuDevice {
             get {
-                return null;
+                return ResourceManager.GetString("mnuDevice", resourceCulture);
             }
         }
 
@@ -3490,7 +3495,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuDownloadLogs {
             get {
-                return null;
+                return ResourceManager.GetString("mnuDownloadLogs", resourceCulture);
             }
         }
 
@@ -3499,7 +3504,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuGroupBy_Employee {
             get {
-                return null;
+                return ResourceManager.GetString("mnuGroupBy_Employee", resourceCulture);
             }
         }
 
@@ -3508,7 +3513,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuHelp {
             get {
-                return null;
+                return ResourceManager.GetString("mnuHelp", resourceCulture);
             }
         }
 
@@ -3517,7 +3522,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuManageDevices {
             get {
-                return null;
+                return ResourceManager.GetString("mnuManageDevices", resourceCulture);
             }
         }
 
@@ -3526,7 +3531,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string mnuSync {
             get {
-                return null;
+                return ResourceManager.GetString("mnuSync", resourceCulture);
             }
         }
 
@@ -3535,7 +3540,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgAppOptions_WillBeAppliedNextTime {
             get {
-                return null;
+                return ResourceManager.GetString("msgAppOptions_WillBeAppliedNextTime", resourceCulture);
             }
         }
 
@@ -3544,7 +3549,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgCancelled {
             get {
-                return null;
+                return ResourceManager.GetString("msgCancelled", resourceCulture);
             }
         }
 
@@ -3553,85 +3558,85 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgCantFindP2PDevice {
             get {
-                return null;
+                return ResourceManager.GetString("msgCantFindP2PDevice", resourceCulture);
             }
         }
 
         public static string msgCapture_Cancelled {
             get {
-                return null;
+                return ResourceManager.GetString("msgCapture_Cancelled", resourceCulture);
             }
         }
 
         public static string msgCapture_Completed {
             get {
-                return null;
+                return ResourceManager.GetString("msgCapture_Completed", resourceCulture);
             }
         }
 
         public static string msgCapture_ConnectFailed {
             get {
-                return null;
+                return ResourceManager.GetString("msgCapture_ConnectFailed", resourceCulture);
             }
         }
 
         public static string msgCapture_Connecting {
             get {
-                return null;
+                return ResourceManager.GetString("msgCapture_Connecting", resourceCulture);
             }
         }
 
         public static string msgCapture_DeviceOffline {
             get {
-                return null;
+                return ResourceManager.GetString("msgCapture_DeviceOffline", resourceCulture);
             }
         }
 
         public static string msgCapture_Failed {
             get {
-                return null;
+                return ResourceManager.GetString("msgCapture_Failed", resourceCulture);
             }
         }
 
         public static string msgCapture_SelectDevice {
             get {
-                return null;
+                return ResourceManager.GetString("msgCapture_SelectDevice", resourceCulture);
             }
         }
 
         public static string msgCapture_Started {
             get {
-                return null;
+                return ResourceManager.GetString("msgCapture_Started", resourceCulture);
             }
         }
 
         public static string msgCapture_TimedOut {
             get {
-                return null;
+                return ResourceManager.GetString("msgCapture_TimedOut", resourceCulture);
             }
         }
 
         public static string msgCaptureFinger_Capture1st {
             get {
-                return null;
+                return ResourceManager.GetString("msgCaptureFinger_Capture1st", resourceCulture);
             }
         }
 
         public static string msgCaptureFinger_Capture2nd {
             get {
-                return null;
+                return ResourceManager.GetString("msgCaptureFinger_Capture2nd", resourceCulture);
             }
         }
 
         public static string msgCaptureFinger_Capture3rd {
             get {
-                return null;
+                return ResourceManager.GetString("msgCaptureFinger_Capture3rd", resourceCulture);
             }
         }
 
         public static string msgCaptureFinger_FingerOff {
             get {
-                return null;
+                return ResourceManager.GetString("msgCaptureFinger_FingerOff", resourceCulture);
             }
         }
 
@@ -3640,7 +3645,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgCompleted {
             get {
-                return null;
+                return ResourceManager.GetString("msgCompleted", resourceCulture);
             }
         }
 
@@ -3649,121 +3654,121 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgConfirmSaveChanges {
             get {
-                return null;
+                return ResourceManager.GetString("msgConfirmSaveChanges", resourceCulture);
             }
         }
 
         public static string msgDatabase_BackupCancelled {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_BackupCancelled", resourceCulture);
             }
         }
 
         public static string msgDatabase_BackupFailedWithError {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_BackupFailedWithError", resourceCulture);
             }
         }
 
         public static string msgDatabase_BackupFileInvalid {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_BackupFileInvalid", resourceCulture);
             }
         }
 
         public static string msgDatabase_BackupFileOpenFailed {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_BackupFileOpenFailed", resourceCulture);
             }
         }
 
         public static string msgDatabase_BackupProgressing {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_BackupProgressing", resourceCulture);
             }
         }
 
         public static string msgDatabase_CleanLogCancelled {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_CleanLogCancelled", resourceCulture);
             }
         }
 
         public static string msgDatabase_CleanLogFailedWithError {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_CleanLogFailedWithError", resourceCulture);
             }
         }
 
         public static string msgDatabase_CleanLogProgressing {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_CleanLogProgressing", resourceCulture);
             }
         }
 
         public static string msgDatabase_FileNotAccessible {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_FileNotAccessible", resourceCulture);
             }
         }
 
         public static string msgDatabase_InitCancelled {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_InitCancelled", resourceCulture);
             }
         }
 
         public static string msgDatabase_InitConfirm {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_InitConfirm", resourceCulture);
             }
         }
 
         public static string msgDatabase_InitFailedWithError {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_InitFailedWithError", resourceCulture);
             }
         }
 
         public static string msgDatabase_InitProgressing {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_InitProgressing", resourceCulture);
             }
         }
 
         public static string msgDatabase_RestoreCancelled {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_RestoreCancelled", resourceCulture);
             }
         }
 
         public static string msgDatabase_RestoreFailedWithError {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_RestoreFailedWithError", resourceCulture);
             }
         }
 
         public static string msgDatabase_RestoreProgressing {
             get {
-                return null;
+                return ResourceManager.GetString("msgDatabase_RestoreProgressing", resourceCulture);
             }
         }
 
         public static string msgDbFile_ExamFailedAndSelectAnother {
             get {
-                return null;
+                return ResourceManager.GetString("msgDbFile_ExamFailedAndSelectAnother", resourceCulture);
             }
         }
 
         public static string msgDbFile_NotConfiguredAndAsk2Select {
             get {
-                return null;
+                return ResourceManager.GetString("msgDbFile_NotConfiguredAndAsk2Select", resourceCulture);
             }
         }
 
         public static string msgDbFile_OpenFailedAndAsk2Select {
             get {
-                return null;
+                return ResourceManager.GetString("msgDbFile_OpenFailedAndAsk2Select", resourceCulture);
             }
         }
 
@@ -3772,7 +3777,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgDevice_TimeSyncFinishedWithFails {
             get {
-                return null;
+                return ResourceManager.GetString("msgDevice_TimeSyncFinishedWithFails", resourceCulture);
             }
         }
 
@@ -3781,31 +3786,31 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgDevice_TimeSyncSucceeded {
             get {
-                return null;
+                return ResourceManager.GetString("msgDevice_TimeSyncSucceeded", resourceCulture);
             }
         }
 
         public static string msgDownloadEmpl_FoundOfflineDevices {
             get {
-                return null;
+                return ResourceManager.GetString("msgDownloadEmpl_FoundOfflineDevices", resourceCulture);
             }
         }
 
         public static string msgDownloadLog_FinishedWithFails {
             get {
-                return null;
+                return ResourceManager.GetString("msgDownloadLog_FinishedWithFails", resourceCulture);
             }
         }
 
         public static string msgDownloadLog_NoOnlineDevice {
             get {
-                return null;
+                return ResourceManager.GetString("msgDownloadLog_NoOnlineDevice", resourceCulture);
             }
         }
 
         public static string msgDownloadLog_Succeeded {
             get {
-                return null;
+                return ResourceManager.GetString("msgDownloadLog_Succeeded", resourceCulture);
             }
         }
 
@@ -3814,7 +3819,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgPleaseWait {
             get {
-                return null;
+                return ResourceManager.GetString("msgPleaseWait", resourceCulture);
             }
         }
 
@@ -3823,7 +3828,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgSync_Completed {
             get {
-                return null;
+                return ResourceManager.GetString("msgSync_Completed", resourceCulture);
             }
         }
 
@@ -3832,19 +3837,19 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgSync_DevicePwdNotMatch {
             get {
-                return null;
+                return ResourceManager.GetString("msgSync_DevicePwdNotMatch", resourceCulture);
             }
         }
 
         public static string msgSync_ExceedLimit {
             get {
-                return null;
+                return ResourceManager.GetString("msgSync_ExceedLimit", resourceCulture);
             }
         }
 
         public static string msgSync_NoDeviceChecked {
             get {
-                return null;
+                return ResourceManager.GetString("msgSync_NoDeviceChecked", resourceCulture);
             }
         }
 
@@ -3853,7 +3858,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgSync_SelectedDeviceOffline {
             get {
-                return null;
+                return ResourceManager.GetString("msgSync_SelectedDeviceOffline", resourceCulture);
             }
         }
 
@@ -3864,13 +3869,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgSynchronizeConfirmCancel {
             get {
-                return null;
+                return ResourceManager.GetString("msgSynchronizeConfirmCancel", resourceCulture);
             }
         }
 
         public static string msgUnexpectedErrorOccurred {
             get {
-                return null;
+                return ResourceManager.GetString("msgUnexpectedErrorOccurred", resourceCulture);
             }
         }
 
@@ -3879,13 +3884,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgUsb_ImportingAttendLog {
             get {
-                return null;
+                return ResourceManager.GetString("msgUsb_ImportingAttendLog", resourceCulture);
             }
         }
 
         public static string msgUsbFileState_Cancelled {
             get {
-                return null;
+                return ResourceManager.GetString("msgUsbFileState_Cancelled", resourceCulture);
             }
         }
 
@@ -3894,31 +3899,31 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string msgUsbFileState_Completed {
             get {
-                return null;
+                return ResourceManager.GetString("msgUsbFileState_Completed", resourceCulture);
             }
         }
 
         public static string msgUsbFileState_FailedWithError {
             get {
-                return null;
+                return ResourceManager.GetString("msgUsbFileState_FailedWithError", resourceCulture);
             }
         }
 
         public static string msgUsbFileState_Importing {
             get {
-                return null;
+                return ResourceManager.GetString("msgUsbFileState_Importing", resourceCulture);
             }
         }
 
         public static string msgUsbFileState_InvalidFormat {
             get {
-                return null;
+                return ResourceManager.GetString("msgUsbFileState_InvalidFormat", resourceCulture);
             }
         }
 
         public static string msgUsbFileState_OpenFailed {
             get {
-                return null;
+                return ResourceManager.GetString("msgUsbFileState_OpenFailed", resourceCulture);
             }
         }
 
@@ -3927,7 +3932,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szAttendanceRecord_Empty {
             get {
-                return null;
+                return ResourceManager.GetString("szAttendanceRecord_Empty", resourceCulture);
             }
         }
 
@@ -3936,7 +3941,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szAttendanceStatus_Absent {
             get {
-                return null;
+                return ResourceManager.GetString("szAttendanceStatus_Absent", resourceCulture);
             }
         }
 
@@ -3945,7 +3950,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szCheckInOutTimeEqual {
             get {
-                return null;
+                return ResourceManager.GetString("szCheckInOutTimeEqual", resourceCulture);
             }
         }
 
@@ -3954,7 +3959,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szCheckInTimeEmpty {
             get {
-                return null;
+                return ResourceManager.GetString("szCheckInTimeEmpty", resourceCulture);
             }
         }
 
@@ -3963,7 +3968,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szCheckOutTimeEmpty {
             get {
-                return null;
+                return ResourceManager.GetString("szCheckOutTimeEmpty", resourceCulture);
             }
         }
 
@@ -3972,7 +3977,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szCheckTimeDuplicate {
             get {
-                return null;
+                return ResourceManager.GetString("szCheckTimeDuplicate", resourceCulture);
             }
         }
 
@@ -3981,7 +3986,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szConfirmRemoveDevice {
             get {
-                return null;
+                return ResourceManager.GetString("szConfirmRemoveDevice", resourceCulture);
             }
         }
 
@@ -3990,7 +3995,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDefaultCompanyName {
             get {
-                return null;
+                return ResourceManager.GetString("szDefaultCompanyName", resourceCulture);
             }
         }
 
@@ -3999,7 +4004,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDefaultShift {
             get {
-                return null;
+                return ResourceManager.GetString("szDefaultShift", resourceCulture);
             }
         }
 
@@ -4008,7 +4013,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDeptName1 {
             get {
-                return null;
+                return ResourceManager.GetString("szDeptName1", resourceCulture);
             }
         }
 
@@ -4017,7 +4022,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDeptName2 {
             get {
-                return null;
+                return ResourceManager.GetString("szDeptName2", resourceCulture);
             }
         }
 
@@ -4026,7 +4031,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDeptName3 {
             get {
-                return null;
+                return ResourceManager.GetString("szDeptName3", resourceCulture);
             }
         }
 
@@ -4035,7 +4040,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDeptName4 {
             get {
-                return null;
+                return ResourceManager.GetString("szDeptName4", resourceCulture);
             }
         }
 
@@ -4044,7 +4049,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDeptName5 {
             get {
-                return null;
+                return ResourceManager.GetString("szDeptName5", resourceCulture);
             }
         }
 
@@ -4053,7 +4058,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDeptName6 {
             get {
-                return null;
+                return ResourceManager.GetString("szDeptName6", resourceCulture);
             }
         }
 
@@ -4062,7 +4067,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDeptName7 {
             get {
-                return null;
+                return ResourceManager.GetString("szDeptName7", resourceCulture);
             }
         }
 
@@ -4071,7 +4076,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDownloadStatus_Connecting {
             get {
-                return null;
+                return ResourceManager.GetString("szDownloadStatus_Connecting", resourceCulture);
             }
         }
 
@@ -4080,7 +4085,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDownloadStatus_Error {
             get {
-                return null;
+                return ResourceManager.GetString("szDownloadStatus_Error", resourceCulture);
             }
         }
 
@@ -4089,7 +4094,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDownloadStatus_NeedPassword {
             get {
-                return null;
+                return ResourceManager.GetString("szDownloadStatus_NeedPassword", resourceCulture);
             }
         }
 
@@ -4098,7 +4103,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDownloadStatus_OK {
             get {
-                return null;
+                return ResourceManager.GetString("szDownloadStatus_OK", resourceCulture);
             }
         }
 
@@ -4107,7 +4112,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szDownloadStatus_Partial {
             get {
-                return null;
+                return ResourceManager.GetString("szDownloadStatus_Partial", resourceCulture);
             }
         }
 
@@ -4116,7 +4121,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szFaceRegistered {
             get {
-                return null;
+                return ResourceManager.GetString("szFaceRegistered", resourceCulture);
             }
         }
 
@@ -4125,7 +4130,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szFaceUnregistered {
             get {
-                return null;
+                return ResourceManager.GetString("szFaceUnregistered", resourceCulture);
             }
         }
 
@@ -4134,7 +4139,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szFingerRegistered {
             get {
-                return null;
+                return ResourceManager.GetString("szFingerRegistered", resourceCulture);
             }
         }
 
@@ -4143,7 +4148,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szFingerUnregistered {
             get {
-                return null;
+                return ResourceManager.GetString("szFingerUnregistered", resourceCulture);
             }
         }
 
@@ -4153,7 +4158,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szPleaseInputEID {
             get {
-                return null;
+                return ResourceManager.GetString("szPleaseInputEID", resourceCulture);
             }
         }
 
@@ -4162,7 +4167,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szPleaseInputPwdAgain {
             get {
-                return null;
+                return ResourceManager.GetString("szPleaseInputPwdAgain", resourceCulture);
             }
         }
 
@@ -4171,25 +4176,25 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szReportExportFilter {
             get {
-                return null;
+                return ResourceManager.GetString("szReportExportFilter", resourceCulture);
             }
         }
 
         public static string szReportFontFace {
             get {
-                return null;
+                return ResourceManager.GetString("szReportFontFace", resourceCulture);
             }
         }
 
         public static string szSaveAbortedDueToInvalidFields {
             get {
-                return null;
+                return ResourceManager.GetString("szSaveAbortedDueToInvalidFields", resourceCulture);
             }
         }
 
         public static string szSaveConfirm {
             get {
-                return null;
+                return ResourceManager.GetString("szSaveConfirm", resourceCulture);
             }
         }
 
@@ -4198,7 +4203,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szSelected {
             get {
-                return null;
+                return ResourceManager.GetString("szSelected", resourceCulture);
             }
         }
 
@@ -4207,7 +4212,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szShiftTimeEmpty {
             get {
-                return null;
+                return ResourceManager.GetString("szShiftTimeEmpty", resourceCulture);
             }
         }
 
@@ -4217,7 +4222,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szTestingLinkNow {
             get {
-                return null;
+                return ResourceManager.GetString("szTestingLinkNow", resourceCulture);
             }
         }
 
@@ -4227,19 +4232,19 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string szWantDiscardChanges {
             get {
-                return null;
+                return ResourceManager.GetString("szWantDiscardChanges", resourceCulture);
             }
         }
 
         public static string szWeekdayMaskSet {
             get {
-                return null;
+                return ResourceManager.GetString("szWeekdayMaskSet", resourceCulture);
             }
         }
 
         public static string szWeekdayMaskUnset {
             get {
-                return null;
+                return ResourceManager.GetString("szWeekdayMaskUnset", resourceCulture);
             }
         }
 
@@ -4248,7 +4253,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string tipGoHome {
             get {
-                return null;
+                return ResourceManager.GetString("tipGoHome", resourceCulture);
             }
         }
 
@@ -4257,7 +4262,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string tipInvalidInputFormat {
             get {
-                return null;
+                return ResourceManager.GetString("tipInvalidInputFormat", resourceCulture);
             }
         }
 
@@ -4266,7 +4271,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string tipMoveNextMonth {
             get {
-                return null;
+                return ResourceManager.GetString("tipMoveNextMonth", resourceCulture);
             }
         }
 
@@ -4275,7 +4280,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string tipMoveNextYear {
             get {
-                return null;
+                return ResourceManager.GetString("tipMoveNextYear", resourceCulture);
             }
         }
 
@@ -4284,7 +4289,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string tipMovePrevMonth {
             get {
-                return null;
+                return ResourceManager.GetString("tipMovePrevMonth", resourceCulture);
             }
         }
 
@@ -4293,7 +4298,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string tipMovePrevYear {
             get {
-                return null;
+                return ResourceManager.GetString("tipMovePrevYear", resourceCulture);
             }
         }
 
@@ -4302,7 +4307,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string tipRefresh {
             get {
-                return null;
+                return ResourceManager.GetString("tipRefresh", resourceCulture);
             }
         }
 
@@ -4311,13 +4316,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string ttlAppVersion {
             get {
-                return null;
+                return ResourceManager.GetString("ttlAppVersion", resourceCulture);
             }
         }
 
         public static string ttlCopyright {
             get {
-                return null;
+                return ResourceManager.GetString("ttlCopyright", resourceCulture);
             }
         }
 
@@ -4326,7 +4331,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string ttlEditFingers {
             get {
-                return null;
+                return ResourceManager.GetString("ttlEditFingers", resourceCulture);
             }
         }
 
@@ -4335,13 +4340,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string ttlEnterPassword {
             get {
-                return null;
+                return ResourceManager.GetString("ttlEnterPassword", resourceCulture);
             }
         }
 
         public static string ttlErrorReport {
             get {
-                return null;
+                return ResourceManager.GetString("ttlErrorReport", resourceCulture);
             }
         }
 
@@ -4350,7 +4355,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string ttlHideDetails {
             get {
-                return null;
+                return ResourceManager.GetString("ttlHideDetails", resourceCulture);
             }
         }
 
@@ -4359,13 +4364,13 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string ttlLogin {
             get {
-                return null;
+                return ResourceManager.GetString("ttlLogin", resourceCulture);
             }
         }
 
         public static string ttlSearchedDevices {
             get {
-                return null;
+                return ResourceManager.GetString("ttlSearchedDevices", resourceCulture);
             }
         }
 
@@ -4374,7 +4379,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string ttlSelectDatabaseFile {
             get {
-                return null;
+                return ResourceManager.GetString("ttlSelectDatabaseFile", resourceCulture);
             }
         }
 
@@ -4383,31 +4388,31 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string ttlSummary_EmployeeException {
             get {
-                return null;
+                return ResourceManager.GetString("ttlSummary_EmployeeException", resourceCulture);
             }
         }
 
         public static string ttlSync_ApplyingDevices {
             get {
-                return null;
+                return ResourceManager.GetString("ttlSync_ApplyingDevices", resourceCulture);
             }
         }
 
         public static string ttlSync_MergingData {
             get {
-                return null;
+                return ResourceManager.GetString("ttlSync_MergingData", resourceCulture);
             }
         }
 
         public static string ttlSync_ReadingDevices {
             get {
-                return null;
+                return ResourceManager.GetString("ttlSync_ReadingDevices", resourceCulture);
             }
         }
 
         public static string ttlSync_SyncingTime {
             get {
-                return null;
+                return ResourceManager.GetString("ttlSync_SyncingTime", resourceCulture);
             }
         }
 
@@ -4416,7 +4421,7 @@ namespace Rendalin.AttendanceManager.LangRes {
         /// </summary>
         public static string ttlViewDetails {
             get {
-                return null;
+                return ResourceManager.GetString("ttlViewDetails", resourceCulture);
             }
         }
     }

@@ -1,4 +1,3 @@
-using Rendalin.AttendanceManager.Device.Utility;
 
 namespace Rendalin.AttendanceManager.Device.Profile
 {

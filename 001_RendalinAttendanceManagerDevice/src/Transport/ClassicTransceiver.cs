@@ -1,7 +1,11 @@
 using System;
 using System.Diagnostics.Contracts;
 using System.IO;
+using System.Linq;
+using Rendalin.AttendanceManager.Common;
 using Rendalin.AttendanceManager.Common.Communication;
+using Rendalin.AttendanceManager.Common.Communication.Channel;
+using Rendalin.AttendanceManager.Common.Communication.Security;
 using Rendalin.AttendanceManager.Device.Xml;
 
 namespace Rendalin.AttendanceManager.Device.Transport
@@ -17,6 +21,105 @@ namespace Rendalin.AttendanceManager.Device.Transport
         /// 명령 실패
         /// </summary>
         public const int CmdResultFailure = 0;
+
+        private UInt32 deviceVersion;
+
+        public ClassicTransceiver(ulong station_no, ChannelOption channel_option)
+            : base(station_no, channel_option)
+        {
+        }
+
+        public ISecurityProvider SecurityProvider { get; set; }
+
+        /// <summary>
+        /// Whether the device keeps the connection open between requests.
+        /// </summary>
+        public bool KeepConnected { get; set; }
+
+        /// <summary>
+        /// The request being answered; the classic data requests answer with its response type.
+        /// </summary>
+        internal XmlRequest CurrentRequest { get; set; }
+
+        /// <summary>
+        /// Receives one packet: a UInt32 length, then that many bytes.
+        /// </summary>
+        public Byte[] Receive()
+        {
+            var size = BitConverter.ToUInt32(Recv(sizeof(UInt32)), 0);
+            return Recv((int)size);
+        }
+
+        /// <summary>
+        /// Carries the device's version onto a response that came without one (a binary response).
+        /// </summary>
+        internal XmlResponse StampVersion(XmlResponse response)
+        {
+            if (response != null && response.intVer != 0)
+                deviceVersion = response.intVer;
+            else if (response != null)
+                response.intVer = deviceVersion;
+            return response;
+        }
+
+        /// <summary>
+        /// Sends a classic command with its data and receives its result; returns the result's param.
+        /// </summary>
+        internal UInt32 ExecuteCmd(UInt16 cmd, Byte[] data)
+        {
+            SendCmd(cmd, 0, (UInt32)data.Length);
+            if (data.Length > 0)
+                SendData(data);
+            UInt16 result;
+            UInt32 param;
+            RecvResult(out result, out param);
+            if (result != CmdResultSuccess)
+                throw new DeviceException(DeviceException.Reason.DeviceRequestFailed);
+            return param;
+        }
+
+        /// <summary>
+        /// Exchanges an xml transaction as a classic general operation command.
+        /// </summary>
+        public XmlTransaction PerformPacketExchange(XmlTransaction transaction)
+        {
+            ExecuteCmd(XmlRequest.CMD_GENERAL_OPERATION_XML, transaction.RawTransactData);
+            var reply = new XmlTransaction();
+            reply.RawTransactData = Receive();
+            return reply;
+        }
+
+        /// <summary>
+        /// Sends a data request as a classic general operation command and receives the data the device uploads,
+        /// whose size data_size computes from the result's param.
+        /// </summary>
+        public XmlResponse UploadDataRequest(Byte[] request_bytes, Func<int, int> data_size)
+        {
+            var param = ExecuteCmd(XmlRequest.CMD_GENERAL_OPERATION_XML, request_bytes);
+            var data = new Byte[data_size((int)param)];
+            RecvData(data);
+            dynamic response = Activator.CreateInstance(CurrentRequest.ResponseType);
+            response.startPos = BitConverter.ToInt32(data, 0);
+            response.count = BitConverter.ToInt32(data, 4);
+            response.recordSize = BitConverter.ToInt32(data, 8);
+            response.headerSize = PacketLayout.M60ExcelHeaderSize;
+            response.recordData = data;
+            return response;
+        }
+
+        /// <summary>
+        /// Receives a binary attendance log (the M60Network form) as a TResp.
+        /// </summary>
+        internal TResp execute<TResp>()
+            where TResp : XmlResponse, new()
+        {
+            var data = Receive();
+            dynamic response = new TResp();
+            response.count = BitConverter.ToInt32(data, 0);
+            response.RecordSize = BitConverter.ToInt32(data, 4);
+            response.Result = data.Skip(PacketLayout.M60NetworkHeaderSize).ToArray();
+            return response;
+        }
 
         public void SendData(Byte[] data)
         {

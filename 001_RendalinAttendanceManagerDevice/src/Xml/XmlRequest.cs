@@ -1,5 +1,10 @@
 using System;
+using System.Globalization;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
 
+using Rendalin.AttendanceManager.Common;
 using Rendalin.AttendanceManager.Device.Transport;
 
 namespace Rendalin.AttendanceManager.Device.Xml
@@ -88,7 +93,14 @@ namespace Rendalin.AttendanceManager.Device.Xml
 
         private int bufferSize;
 
+        private int timeout = 5000;
+
         #endregion
+
+        /// <summary>
+        /// The subject of the GetUserInfoAll requests.
+        /// </summary>
+        protected const string SubjectUserInfoAll = "GetUserInfoAll";
 
         #region Properties
 
@@ -109,6 +121,26 @@ namespace Rendalin.AttendanceManager.Device.Xml
             set;
         }
 
+        /// <summary>
+        /// The device's version (XmlSession sets it from the response).
+        /// </summary>
+        [XmlIgnore]
+        public int? internalVersion
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Milliseconds to wait for the response.
+        /// </summary>
+        [XmlIgnore]
+        public int requestTimeout
+        {
+            get { return timeout; }
+            set { timeout = value; }
+        }
+
         #endregion
 
         #region Methods
@@ -117,9 +149,55 @@ namespace Rendalin.AttendanceManager.Device.Xml
         {
         }
 
+        /// <summary>
+        /// The request's xml document, whose root names the request; it holds an element for each public
+        /// property that has a value. Requests that exchange their own packets send an empty packet here.
+        /// </summary>
         public virtual byte[] BuildPacket()
         {
-            return null;
+            PrepareRequest();
+            if (!BuildPayload())
+                throw new DeviceException(DeviceException.Reason.DeviceRequestInvalid);
+            if (UsesCustomExchange() || UsesClassicTransport || AllowDwordAlignment)
+                return new byte[0];
+            var xml = WriteXml(Subject);
+            return isWide ? Encoding.Unicode.GetBytes(xml) : Serializer.EncodeString(xml);
+        }
+
+        /// <summary>
+        /// The request's xml document, its root named after the request's class, for the classic data requests.
+        /// </summary>
+        internal byte[] BuildRequestBytes()
+        {
+            return Serializer.EncodeString(WriteXml(GetType().DeclaringType.Name));
+        }
+
+        private string WriteXml(string root)
+        {
+            var writer = BinXml.Create().WriteStartElement(root);
+            foreach (var property in GetType().GetProperties())
+            {
+                if (!property.CanWrite || property.IsDefined(typeof(XmlIgnoreAttribute), true))
+                    continue;
+                var value = property.GetValue(this, null);
+                if (value == null)
+                    continue;
+                var element = (XmlElementAttribute)Attribute.GetCustomAttribute(property, typeof(XmlElementAttribute));
+                var name = element != null && !String.IsNullOrEmpty(element.ElementName) ? element.ElementName : property.Name;
+                writer.WriteElementString(name, XmlText(value));
+            }
+            writer.WriteEndElement();
+            return writer.ToString();
+        }
+
+        private static string XmlText(object value)
+        {
+            if (value is bool)
+                return XmlConvert.ToString((bool)value);
+            if (value is DateTime)
+                return XmlConvert.ToString((DateTime)value, XmlDateTimeSerializationMode.Unspecified);
+            var formattable = value as IFormattable;
+            return formattable != null ? formattable.ToString(null, CultureInfo.InvariantCulture) : value.ToString();
         }
 
         internal virtual bool BuildPayload()
@@ -127,18 +205,125 @@ namespace Rendalin.AttendanceManager.Device.Xml
             return true;
         }
 
+        /// <summary>
+        /// Receives the device's xml response and reads it.
+        /// </summary>
         internal virtual XmlResponse SendRequest(ClassicTransceiver transceiver)
         {
-            return null;
+            return ParseResponse(Encoding.UTF8.GetString(transceiver.Receive()));
+        }
+
+        /// <summary>
+        /// Receives the response to the packet that BuildPacket built. A request that runs its own exchange says so
+        /// with a flag and does it in the method beside it; these pairs are one hook under the names the requests use.
+        /// </summary>
+        internal virtual XmlResponse DeserializeResponse(ClassicTransceiver transceiver)
+        {
+            transceiver.CurrentRequest = this;
+            transceiver.TransportChannel.Timeout = requestTimeout;
+            if (!IsSupported())
+                throw new DeviceException(DeviceException.Reason.DeviceRequestUnsupported);
+            if (UsesCustomExchange())
+                return PerformExchange(transceiver);
+            if (UsesClassicTransport || AllowDwordAlignment)
+                return ExecuteClassic(transceiver);
+            if (HasBinaryResponse)
+                return Execute(transceiver);
+            if (readRange)
+                return BroadcastRecv(transceiver);
+            if (ReplyExpected)
+                return GetResponse(transceiver);
+            if (__send_file())
+                return __new_response(transceiver);
+            return Execute(transceiver);
+        }
+
+        internal virtual bool IsSupported()
+        {
+            return true;
+        }
+
+        internal virtual bool UsesCustomExchange()
+        {
+            return false;
+        }
+
+        internal virtual XmlResponse PerformExchange(ClassicTransceiver transceiver)
+        {
+            return SendRequest(transceiver);
+        }
+
+        internal virtual bool UsesClassicTransport
+        {
+            get { return false; }
+        }
+
+        internal virtual bool AllowDwordAlignment
+        {
+            get { return false; }
+        }
+
+        internal virtual XmlResponse ExecuteClassic(ClassicTransceiver transceiver)
+        {
+            return SendRequest(transceiver);
+        }
+
+        internal virtual bool HasBinaryResponse
+        {
+            get { return false; }
+        }
+
+        internal virtual XmlResponse Execute(ClassicTransceiver transceiver)
+        {
+            return SendRequest(transceiver);
+        }
+
+        internal virtual bool readRange
+        {
+            get { return false; }
+        }
+
+        internal virtual XmlResponse BroadcastRecv(ClassicTransceiver transceiver)
+        {
+            return SendRequest(transceiver);
+        }
+
+        internal virtual bool ReplyExpected
+        {
+            get { return false; }
+        }
+
+        internal virtual XmlResponse GetResponse(ClassicTransceiver transceiver)
+        {
+            return SendRequest(transceiver);
+        }
+
+        internal virtual bool __send_file()
+        {
+            return false;
+        }
+
+        internal virtual XmlResponse __new_response(ClassicTransceiver transceiver)
+        {
+            return SendRequest(transceiver);
+        }
+
+        /// <summary>
+        /// Whether the request's xml is sent as UTF-16 instead of UTF-8.
+        /// </summary>
+        internal virtual bool isWide
+        {
+            get { return false; }
         }
 
         public void SetBufferSize(int nSize)
         {
+            bufferSize = nSize;
         }
 
         public int GetBufferSize()
         {
-            return 0;
+            return bufferSize;
         }
 
         #endregion
@@ -151,7 +336,7 @@ namespace Rendalin.AttendanceManager.Device.Xml
 
         public override Type ResponseType
         {
-            get { return null; }
+            get { return typeof(TResp); }
         }
 
         #endregion
@@ -160,7 +345,27 @@ namespace Rendalin.AttendanceManager.Device.Xml
 
         internal override XmlResponse ParseResponse(string contents)
         {
-            return null;
+            return TryParseResponse(contents);
+        }
+
+        /// <summary>
+        /// Reads a response; null when the contents are empty or not a response.
+        /// </summary>
+        public static TResp TryParseResponse(string contents)
+        {
+            if (String.IsNullOrEmpty(contents))
+                return null;
+            TResp response;
+            try
+            {
+                response = (TResp)new BinXmlDecompiler().Decompile(typeof(TResp), contents);
+            }
+            catch (Exception e) when (e is InvalidOperationException || e is XmlException)
+            {
+                return null;
+            }
+            response.ProcessContents();
+            return response;
         }
 
         #endregion

@@ -28,11 +28,65 @@ namespace Rendalin.AttendanceManager.Device.Xml
             set;
         }
 
+        /// <summary>
+        /// The device's internal version value, which the device sends with each response.
+        /// </summary>
+        [XmlAttribute(AttributeName = "IntVer")]
+        public uint intVer
+        {
+            get;
+            set;
+        }
+
+        [XmlIgnore]
+        public InternalVersion internalVersion
+        {
+            get { return (InternalVersion)intVer; }
+        }
+
         #endregion
 
         #region Methods
 
+        /// <summary>
+        /// Runs after a response is read; the hooks below are the names the responses override.
+        /// </summary>
         internal virtual void ProcessContents()
+        {
+            __post_process_return_data();
+            AfterParse();
+            Validate();
+            ValidateContent();
+            PostDeserialize();
+            OnDeserialized();
+            UpdateValues();
+        }
+
+        internal virtual void __post_process_return_data()
+        {
+        }
+
+        internal virtual void AfterParse()
+        {
+        }
+
+        internal virtual void Validate()
+        {
+        }
+
+        internal virtual void ValidateContent()
+        {
+        }
+
+        internal virtual void PostDeserialize()
+        {
+        }
+
+        internal virtual void OnDeserialized()
+        {
+        }
+
+        internal virtual void UpdateValues()
         {
         }
 

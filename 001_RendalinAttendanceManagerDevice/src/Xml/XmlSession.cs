@@ -45,6 +45,7 @@ namespace Rendalin.AttendanceManager.Device.Xml
 
                 var resp = Execute(new AccessRight.Request { requestTimeout = 10000 });
                 resp.CheckSuccess();
+                ownerID = resp.ownerID;
 
                 Transceiver.SecurityProvider = securityProvider;
                 Transceiver.KeepConnected = resp.keepConnection;
@@ -84,8 +85,11 @@ namespace Rendalin.AttendanceManager.Device.Xml
             if (req == null)
                 throw new DeviceException(DeviceException.Reason.DeviceRequestInvalid);
 
-            Transceiver.SendData(req.BuildPacket());
-            return req.DeserializeResponse(Transceiver);
+            lock (syncObject)
+            {
+                Transceiver.SendData(req.BuildPacket());
+                return Transceiver.StampVersion(req.DeserializeResponse(Transceiver));
+            }
         }
 
         public XmlResponse Execute(XmlRequest request)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Rendalin.AttendanceManager.Device.Connection;
 
 namespace Rendalin.AttendanceManager.Device.Xml.M60Excel {
     public class GetBellTimeTable {

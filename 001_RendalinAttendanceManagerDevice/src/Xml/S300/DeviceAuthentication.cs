@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using Rendalin.AttendanceManager.Common.Scanner;
+using Rendalin.AttendanceManager.Common;
 using Rendalin.AttendanceManager.Device.Transport;
 
 namespace Rendalin.AttendanceManager.Device.Xml.S300 {
@@ -10,11 +10,23 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300 {
                                      0x00000000, 0x00000000, 0x00000000, 0x00000000 };
 
         public class Request : XmlRequest<Response> {
-            public override string Subject { get { return null; } }
+            public override string Subject { get { return "DeviceAuthentication"; } }
             internal override bool ReplyExpected { get { return true; } }
 
+            /// <summary>
+            /// The random text the device is asked to encrypt.
+            /// </summary>
+            [XmlElement(ElementName = "Challenge")]
+            public string challenge { get; private set; }
+
+            internal override void PrepareRequest() {
+                challenge = Strings.RandomString(10);
+            }
+
             internal override XmlResponse GetResponse(ClassicTransceiver transceiver) {
-                return null;
+                var response = (Response)SendRequest(transceiver);
+                response.Matches = challenge == ChallengeCipher.Decrypt(cipher_key, cipher_iv, response.encryptedResponse);
+                return response;
             }
         }
 
@@ -23,11 +35,18 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300 {
 
             public bool Matches {
                 get {
-                    return true;
+                    return matchesField;
                 }
                 internal set {
+                    matchesField = value;
                 }
             }
+
+            /// <summary>
+            /// The device's answer to the challenge: the challenge encrypted, in base64.
+            /// </summary>
+            [XmlElement(ElementName = "EncryptedResponse")]
+            public string encryptedResponse { get; set; }
         }
     }
 }

@@ -15,6 +15,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300
             {
                 var resp = new Response();
                 transceiver.RecvData(resp.data);
+                resp.ProcessContents();
                 return resp;
             }
         }
@@ -22,6 +23,21 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300
         public class Response : XmlResponse
         {
             public DateTime time { get; set; }
+
+            /// <summary>
+            /// The time as the device sends it: year, month, day, hour, minute, second, each a UInt16.
+            /// </summary>
+            internal byte[] data = new byte[PacketLayout.S300TimeSize];
+
+            internal override void ProcessContents()
+            {
+                time = new DateTime(Field(0), Field(1), Field(2), Field(3), Field(4), Field(5));
+            }
+
+            private int Field(int index)
+            {
+                return BitConverter.ToUInt16(data, index * 2);
+            }
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Rendalin.AttendanceManager.Common.Util.XmlSerializable;
-using Rendalin.AttendanceManager.Common.Data;
 
 namespace Rendalin.AttendanceManager.Device.Xml.S300Network
 {
