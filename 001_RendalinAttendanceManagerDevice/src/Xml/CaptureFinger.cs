@@ -29,7 +29,7 @@ namespace Rendalin.AttendanceManager.Device.Xml
             ///</summary>
             public override string Subject
             {
-                get { return null; }
+                get { return "CaptureFinger"; }
             }
 
             //<summary>
@@ -60,7 +60,15 @@ namespace Rendalin.AttendanceManager.Device.Xml
             ///<returns>XMLResponse System</returns>
             internal override XmlResponse SendRequest(ClassicTransceiver transceiver)
             {
-                return null;
+                // The device answers with a classic result: the image's width and height in its param, then the image.
+                ushort result;
+                uint size;
+                transceiver.RecvResult(out result, out size);
+                var response = new Response { Succeeded = result == ClassicTransceiver.CmdResultSuccess, Width = (int)(size & 0xFFFF), Height = (int)(size >> 16) };
+                response.Data = new byte[response.Width * response.Height];
+                if (response.Data.Length > 0)
+                    transceiver.RecvData(response.Data);
+                return response;
             }
 
             #endregion
@@ -84,26 +92,26 @@ namespace Rendalin.AttendanceManager.Device.Xml
 
             public bool Succeeded
             {
-                get { return true; }
-                internal set { }
+                get { return succeeded; }
+                internal set { succeeded = value; }
             }
 
             public int Width
             {
-                get { return 0; }
-                internal set { }
+                get { return width; }
+                internal set { width = value; }
             }
 
             public int Height
             {
-                get { return 0; }
-                internal set { ;}
+                get { return height; }
+                internal set { height = value; }
             }
 
             public byte[] Data
             {
-                get { return null; }
-                internal set { ;}
+                get { return data; }
+                internal set { data = value; }
             }
 
             #endregion

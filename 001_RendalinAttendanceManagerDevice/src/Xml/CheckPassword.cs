@@ -7,7 +7,7 @@ namespace Rendalin.AttendanceManager.Device.Xml {
             uint _st_Pwd;
             public override string Subject {
                 get {
-                    return null;
+                    return "CheckPassword";
                 }
             }
 
@@ -25,7 +25,9 @@ namespace Rendalin.AttendanceManager.Device.Xml {
             }
 
             internal override XmlResponse __new_response(Transport.ClassicTransceiver transceiver) {
-                return null;
+                var response = (Response)SendRequest(transceiver);
+                response.value = response.internalVersion;
+                return response;
             }
 
         }

@@ -8,16 +8,17 @@ namespace Rendalin.AttendanceManager.Device.Xml {
 
             public bool disableKeytoneOnly {
                 get {
-                    return true;
+                    return disableKeytoneOnlyField;
                 }
                 set {
+                    disableKeytoneOnlyField = value;
                 }
             }
-            public override string Subject { get { return null; } }
+            public override string Subject { get { return "DeviceLock"; } }
             internal override bool ReplyExpected { get { return true; } }
 
             internal override XmlResponse GetResponse(ClassicTransceiver transceiver) {
-                return null;
+                return SendRequest(transceiver);
             }
         }
 

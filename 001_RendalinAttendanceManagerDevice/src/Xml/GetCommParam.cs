@@ -6,7 +6,7 @@ namespace Rendalin.AttendanceManager.Device.Xml {
         public class Request : XmlRequest<Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "GetCommParam";
                 }
             }
         }

@@ -9,7 +9,7 @@ namespace Rendalin.AttendanceManager.Device.Xml
         {
             override public string Subject
             {
-                get{return null;}
+                get{return "GetDeviceDetails";}
             }
         }
 

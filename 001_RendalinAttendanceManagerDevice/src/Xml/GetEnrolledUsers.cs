@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace Rendalin.AttendanceManager.Device.Xml {
     public class GetEnrolledUsers {
         public class Request : XmlRequest<Response> {
-            public override string Subject { get { return null; } }
+            public override string Subject { get { return "GetEnrolledUsers"; } }
         }
 
         public class Response : XmlResponse {
@@ -13,9 +13,10 @@ namespace Rendalin.AttendanceManager.Device.Xml {
             [XmlElement(ElementName = "ID")]
             public List<long> idList {
                 get {
-                    return null;
+                    return idListField;
                 }
                 set {
+                    idListField = value;
                 }
             }
         }

@@ -8,7 +8,7 @@ namespace Rendalin.AttendanceManager.Device.Xml
         {
             #region Properties
 
-            public override string Subject { get { return null; } }
+            public override string Subject { get { return "KeepAlive"; } }
 
             #endregion
 
@@ -18,12 +18,12 @@ namespace Rendalin.AttendanceManager.Device.Xml
 
             internal override XmlResponse SendRequest(ClassicTransceiver transceiver)
             {
-                return null;
+                return ProcessSend(transceiver);
             }
 
             public XmlResponse ProcessSend(ClassicTransceiver transceiver)
             {
-                return null;
+                return base.SendRequest(transceiver);
             }
 
             #endregion

@@ -16,7 +16,7 @@ namespace Rendalin.AttendanceManager.Device.Xml {
 
             public override string Subject {
                 get {
-                    return null;
+                    return "SetCommParam";
                 }
             }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using System.Xml;
@@ -188,6 +189,18 @@ namespace Rendalin.AttendanceManager.Device.Xml
             }
             writer.WriteEndElement();
             return writer.ToString();
+        }
+
+        /// <summary>
+        /// Reads each element of that name in a response as a T.
+        /// </summary>
+        internal static List<T> ParseElements<T>(string xml, string name)
+        {
+            var reader = BinXml.Create(xml);
+            var list = new List<T>();
+            for (var element = reader.Find(name); element != null; element = reader.FindSiblingElement(name))
+                list.Add((T)new BinXmlDecompiler().Decompile(typeof(T), element.ToString()));
+            return list;
         }
 
         private static string XmlText(object value)

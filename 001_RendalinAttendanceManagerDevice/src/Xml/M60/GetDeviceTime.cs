@@ -6,7 +6,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
         public class Request : XmlRequest<GetDeviceTime.Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "GetDeviceTime";
                 }
             }
 
@@ -17,7 +17,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
             }
 
             internal override XmlResponse ExecuteClassic(Rendalin.AttendanceManager.Device.Transport.ClassicTransceiver transceiver) {
-                return null;
+                transceiver.ExecuteCmd(CMD_DEVICE_TIME_GET, new byte[0]);
+                var data = new byte[PacketLayout.M60TimeSize];
+                transceiver.RecvData(data);
+                return new Response { time = new DateTime(2000 + data[0], data[1], data[2], data[3], data[4], data[5]) };
             }
         }
 
@@ -26,9 +29,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
 
             public System.DateTime time {
                 get {
-                    return (default(System.DateTime));
+                    return _time;
                 }
                 set {
+                    _time = value;
                 }
             }
         }

@@ -6,7 +6,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
         public class Request : XmlRequest<GetUserInfoHash.Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "GetUserInfoHash";
                 }
             }
 
@@ -14,18 +14,23 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
 
             public System.Collections.Generic.IList<long> userIDs {
                 get {
-                    return null;
+                    return _userIDs;
                 }
                 set {
+                    _userIDs = value;
                 }
             }
 
             public override byte[] BuildPacket() {
-                return null;
+                var writer = Rendalin.AttendanceManager.Common.BinXml.Create().WriteStartElement(Subject);
+                foreach (var id in userIDs)
+                    writer.WriteElementString("UserID", id.ToString());
+                writer.WriteEndElement();
+                return Rendalin.AttendanceManager.Common.Serializer.EncodeString(writer.ToString());
             }
 
             internal override XmlResponse ParseResponse(string contents) {
-                return null;
+                return new Response { hashes = ParseElements<DataHash>(contents, "Hash") };
             }
         }
 
@@ -34,9 +39,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
 
             public System.Collections.Generic.IList<DataHash> hashes {
                 get {
-                    return null;
+                    return _hashes;
                 }
                 set {
+                    _hashes = value;
                 }
             }
         }

@@ -6,7 +6,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
         public class Request : XmlRequest<SetDeviceTime.Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "SetDeviceTime";
                 }
             }
 
@@ -14,9 +14,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
 
             public System.Nullable<System.DateTime> time {
                 get {
-                    return null;
+                    return _time;
                 }
                 set {
+                    _time = value;
                 }
             }
 
@@ -27,7 +28,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
             }
 
             internal override XmlResponse ExecuteClassic(Rendalin.AttendanceManager.Device.Transport.ClassicTransceiver transceiver) {
-                return null;
+                // No time given sets the device to the host's time.
+                var t = time ?? DateTime.Now;
+                transceiver.ExecuteCmd(CMD_DEVICE_TIME_SET, new[] { (byte)(t.Year - 2000), (byte)t.Month, (byte)t.Day, (byte)t.Hour, (byte)t.Minute, (byte)t.Second });
+                return new Response();
             }
         }
 

@@ -6,34 +6,37 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
         public class Request : XmlRequest<SetUserPrivilege.Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "SetUserPrivilege";
                 }
             }
 
             [System.Xml.Serialization.XmlElement(ElementName = "UserID")]
             public long userID {
                 get {
-                    return (default(long));
+                    return _userID;
                 }
                 set {
+                    _userID = value;
                 }
             }
 
             [System.Xml.Serialization.XmlElement(ElementName = "Privilege")]
             public int privilege {
                 get {
-                    return (default(int));
+                    return _privilege;
                 }
                 set {
+                    _privilege = value;
                 }
             }
 
             [System.Xml.Serialization.XmlElement("SkipManagerLimitCheck")]
             public Rendalin.AttendanceManager.Common.Util.XmlSerializable.IntBool skipManagerLimitCheck {
                 get {
-                    return default(Rendalin.AttendanceManager.Common.Util.XmlSerializable.IntBool);
+                    return _skipManagerLimitCheck;
                 }
                 set {
+                    _skipManagerLimitCheck = value;
                 }
             }
 
@@ -48,9 +51,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60 {
             [System.Xml.Serialization.XmlElement(ElementName = "Result")]
             public string result {
                 get {
-                    return null;
+                    return _result;
                 }
                 set {
+                    _result = value;
                 }
             }
 

@@ -12,7 +12,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
             /// <overrides/>
             public override string Subject
             {
-                get { return null; }
+                get { return "BatchGetUserShift"; }
             }
 
             public IList<long> userIDs { get; set; }

@@ -35,8 +35,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
 
             public void PrepareNext()
             {
-                mMaxCount = mCurCount;
-                mCurCount = 0;
+                mMaxCount = mCurCount + Defaults.MaxRecordedCountPerPacket;
             }
 
             /// <summary>

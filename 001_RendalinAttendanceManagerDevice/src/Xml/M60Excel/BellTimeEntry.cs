@@ -10,33 +10,33 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel {
         private int maskField;
 
         public int No {
-            get { return 0; }
-            set { }
+            get { return noField; }
+            set { noField = value; }
         }
 
         public int Hour {
-            get { return 0; }
-            set { }
+            get { return hourField; }
+            set { hourField = value; }
         }
 
         public int Minute {
-            get { return 0; }
-            set { }
+            get { return minuteField; }
+            set { minuteField = value; }
         }
 
         public int Length {
-            get { return 0; }
-            set { }
+            get { return lengthField; }
+            set { lengthField = value; }
         }
 
         public string Type {
-            get { return null; }
-            set { }
+            get { return typeField; }
+            set { typeField = value; }
         }
 
         public int Mask {
-            get { return 0; }
-            set { }
+            get { return maskField; }
+            set { maskField = value; }
         }
     }
 }

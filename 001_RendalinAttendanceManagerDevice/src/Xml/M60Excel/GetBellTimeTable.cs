@@ -1,13 +1,14 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using Rendalin.AttendanceManager.Common;
 
 namespace Rendalin.AttendanceManager.Device.Xml.M60Excel {
     public class GetBellTimeTable {
         public class Request : XmlRequest<Response> {
-            public override string Subject { get { return null; } }
+            public override string Subject { get { return "GetBellTimeTable"; } }
 
             internal override XmlResponse ParseResponse(string xml) {
-                return null;
+                return new Response { BellTimes = ParseElements<BellTimeEntry>(xml, "BellTime") };
             }
         }
 
@@ -17,9 +18,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel {
             [XmlIgnore]
             public List<BellTimeEntry> BellTimes {
                 get {
-                    return null;
+                    return bellTimes;
                 }
                 internal set {
+                    bellTimes = value;
                 }
             }
         }

@@ -1,11 +1,12 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using Rendalin.AttendanceManager.Common.Util.XmlSerializable;
 
 namespace Rendalin.AttendanceManager.Device.Xml.M60Excel {
     public class GetDepartTable {
         public class Request : XmlRequest<Response> {
-            public override string Subject { get { return null; } }
+            public override string Subject { get { return "GetDepartTable"; } }
         }
 
         public class Response : XmlResponse {
@@ -17,16 +18,17 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel {
             [XmlElement(ElementName = "Count")]
             public int count {
                 get {
-                    return 0;
+                    return countField;
                 }
                 set {
+                    countField = value;
                 }
             }
 
             [XmlIgnore]
             public Dictionary<int, string> departTable {
                 get {
-                    return null;
+                    return (departList ?? new List<Utf16String>()).Take(count).Select((name, no) => new { name, no }).ToDictionary(d => d.no, d => (string)d.name);
                 }
             }
         }

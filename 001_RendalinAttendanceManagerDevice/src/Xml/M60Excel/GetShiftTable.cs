@@ -14,12 +14,12 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
             /// <overrides/>
             public override string Subject
             {
-                get { return null; }
+                get { return "GetShiftTable"; }
             }
 
             /// <overrides/>
             internal override XmlResponse ParseResponse(string xml) {
-                return null;
+                return new Response { Shifts = ParseElements<ShiftEntry>(xml, "ShiftdataItem") };
             }
         }
 

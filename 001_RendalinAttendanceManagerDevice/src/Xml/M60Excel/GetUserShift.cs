@@ -7,6 +7,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
 {
     public class UserShiftEntry {
         public int YearMonth { get; set; }
+        [XmlArray("Dates"), XmlArrayItem("value")]
         public List<Int32?> Shifts { get; set; }
     }
 
@@ -18,7 +19,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
             /// <overrides/>
             public override string Subject
             {
-                get { return null; }
+                get { return "GetUserShift"; }
             }
 
             [XmlElement(ElementName = "UserID")]
@@ -58,6 +59,15 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
 
             [XmlElement(ElementName = "ID")]
             public long? UserID { get; set; }
+
+            /// <summary>
+            /// The shifts as the device sends them, one YearShift element a month.
+            /// </summary>
+            [XmlElement(ElementName = "YearShift")]
+            public List<UserShiftEntry> yearShifts {
+                get { return _shifts; }
+                set { _shifts = value; }
+            }
         }
     }
 }

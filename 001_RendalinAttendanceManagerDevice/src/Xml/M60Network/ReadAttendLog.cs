@@ -7,7 +7,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Network
     {
         public class Request : XmlRequest<Response>
         {
-            public override string Subject { get { return null; } }
+            public override string Subject { get { return "ReadAttendLog"; } }
 
             internal override bool HasBinaryResponse { get { return true; } }
 
@@ -41,6 +41,15 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Network
             private int _TIME;
             private bool hexFlag;
             private int hexLog;
+
+            public Response()
+            {
+                _PIN = PacketLayout.M60NetworkUserID;
+                _TIME = PacketLayout.M60NetworkTime;
+                _VI = PacketLayout.M60NetworkAttendMode;
+                _OP = PacketLayout.M60NetworkVerifyMode;
+                _CTN = PacketLayout.M60NetworkAntipass;
+            }
 
             internal byte[] Result
             {

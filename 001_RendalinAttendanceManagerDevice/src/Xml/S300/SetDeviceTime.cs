@@ -15,7 +15,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300 {
             }
 
             internal override XmlResponse Execute(ClassicTransceiver transceiver) {
-                return null;
+                return SendRequest(transceiver);
             }
         }
 

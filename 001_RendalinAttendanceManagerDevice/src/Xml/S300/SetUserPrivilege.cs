@@ -10,7 +10,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300 {
 
             public override string Subject {
                 get {
-                    return null;
+                    return "SetUserPrivilege";
                 }
             }
 

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 
+using Rendalin.AttendanceManager.Common;
 using Rendalin.AttendanceManager.Device.Transport;
 using Rendalin.AttendanceManager.Common.Util.XmlSerializable;
 using Rendalin.AttendanceManager.Common.Util;
@@ -12,7 +14,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
         public class Request : XmlRequest<Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "GetUserInfoAll";
                 }
             }
             
@@ -97,7 +99,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
         public class Request : XmlRequest<Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "ReadAttendLog";
                 }
             }
 
@@ -108,9 +110,13 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
             public int readCount { get; set; }
 
             internal override XmlResponse BroadcastRecv(ClassicTransceiver transceiver) {
-                return null;
+                int total, unit, page;
+                var log = LogPages.Receive(transceiver, RecordSize, out total, out unit, out page);
+                return new Response { logData = log, totalLoggingCount = total, pagingUnitCount = unit, pageIndex = page, count = log.Length / RecordSize };
             }
         }
+
+        private const int RecordSize = PacketLayout.S300ExcelAttendRecordSize;
 
         ///<summary>응답 패킷</summary>
         public class Response : XmlResponse {
@@ -127,11 +133,11 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
 
             public int count { get; set; }
 
-            public int pos(int index) { return 0; }
+            public int pos(int index) { return BitConverter.ToInt32(logArray, index * RecordSize); }
 
-            public DateTime time(int index) { return default(DateTime); }
+            public DateTime time(int index) { return PacketLayout.S300Epoch.AddSeconds(BitConverter.ToUInt32(logArray, index * RecordSize + 8)); }
 
-            public long userID(int index) { return 0; }
+            public long userID(int index) { return BitConverter.ToUInt32(logArray, index * RecordSize + 4); }
         }
     }
 
@@ -141,7 +147,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
         public class Request : XmlRequest<Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "ReadManageLog";
                 }
             }
 
@@ -152,9 +158,13 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
             public int readCount { get; set; }
 
             internal override XmlResponse BroadcastRecv(ClassicTransceiver transceiver) {
-                return null;
+                int total, unit, page;
+                var log = LogPages.Receive(transceiver, RecordSize, out total, out unit, out page);
+                return new Response { logData = log, totalLoggingCount = total, pagingUnitCount = unit, pageIndex = page, count = log.Length / RecordSize };
             }
         }
+
+        private const int RecordSize = PacketLayout.S300ExcelManageRecordSize;
         
         ///<summary>응답 패킷</summary>
         public class Response : XmlResponse {
@@ -171,17 +181,17 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
 
             public int count { get; set; }
 
-            public int pos(int index) { return 0; }
+            public int pos(int index) { return BitConverter.ToInt32(logArray, index * RecordSize); }
             
-            public DateTime time(int index) { return default(DateTime); }
+            public DateTime time(int index) { return PacketLayout.S300Epoch.AddSeconds(BitConverter.ToUInt32(logArray, index * RecordSize + 12)); }
 
-            public long managerID(int index) { return 0; }
+            public long managerID(int index) { return BitConverter.ToUInt32(logArray, index * RecordSize + 4); }
 
-            public long userID(int index) { return 0; }
+            public long userID(int index) { return BitConverter.ToUInt32(logArray, index * RecordSize + 8); }
 
-            public int action(int index) { return 0; }
+            public int action(int index) { return BitConverter.ToInt32(logArray, index * RecordSize + 16); }
 
-            public int backup(int index) { return 0; }
+            public int backup(int index) { return BitConverter.ToInt32(logArray, index * RecordSize + 20); }
         }
 
     }
@@ -192,12 +202,22 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
         public class Request : XmlRequest<Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "SetDepartTable";
                 }
             }
             public Dictionary<int, string> departTable;
             public override byte[] BuildPacket() {
-                return null;
+                // The device keeps departments by number: one Depart element for each number up to the highest.
+                var writer = BinXml.Create().WriteStartElement(Subject);
+                var count = departTable.Count == 0 ? 0 : departTable.Keys.Max() + 1;
+                writer.WriteElementString("Count", count.ToString());
+                for (int no = 0; no < count; no++) {
+                    string name;
+                    departTable.TryGetValue(no, out name);
+                    writer.WriteElementString("Depart", new Utf16String(name).ToString());
+                }
+                writer.WriteEndElement();
+                return Serializer.EncodeString(writer.ToString());
             }
         }
 

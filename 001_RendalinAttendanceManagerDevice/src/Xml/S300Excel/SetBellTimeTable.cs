@@ -1,27 +1,41 @@
 namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Xml.Serialization;
 
     public class SetBellTimeTable {
         public class Request : XmlRequest<SetBellTimeTable.Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "SetBellTimeTable";
                 }
             }
 
             [System.Xml.Serialization.XmlIgnore]
             public System.Collections.Generic.List<BellTimeEntry> BellTimes {
                 private get {
-                    return null;
+                    return _bellTimes;
                 }
                 set {
+                    _bellTimes = value;
                 }
             }
 
             public override byte[] BuildPacket() {
-                return null;
+                var writer = Rendalin.AttendanceManager.Common.BinXml.Create().WriteStartElement(Subject);
+                foreach (var bell in BellTimes) {
+                    writer.WriteStartElement("BellTime");
+                    writer.WriteElementString("No", bell.No.ToString());
+                    writer.WriteElementString("Hour", bell.Hour.ToString());
+                    writer.WriteElementString("Minute", bell.Minute.ToString());
+                    writer.WriteElementString("Length", bell.Length.ToString());
+                    writer.WriteElementString("Type", bell.Type);
+                    writer.WriteElementString("Mask", bell.Mask.ToString());
+                    writer.WriteEndElement();
+                }
+                writer.WriteEndElement();
+                return Rendalin.AttendanceManager.Common.Serializer.EncodeString(writer.ToString());
             }
 
             private System.Collections.Generic.List<BellTimeEntry> _bellTimes;
@@ -31,9 +45,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
             [System.Xml.Serialization.XmlElement(ElementName = "Result")]
             public string result {
                 get {
-                    return null;
+                    return _result;
                 }
                 set {
+                    _result = value;
                 }
             }
 
@@ -59,49 +74,55 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
 
         public int No {
             get {
-                return (default(int));
+                return _no;
             }
             set {
+                _no = value;
             }
         }
 
         public int Hour {
             get {
-                return (default(int));
+                return _hour;
             }
             set {
+                _hour = value;
             }
         }
 
         public int Minute {
             get {
-                return (default(int));
+                return _minute;
             }
             set {
+                _minute = value;
             }
         }
 
         public int Length {
             get {
-                return (default(int));
+                return _length;
             }
             set {
+                _length = value;
             }
         }
 
         public string Type {
             get {
-                return null;
+                return _type;
             }
             set {
+                _type = value;
             }
         }
 
         public int Mask {
             get {
-                return (default(int));
+                return _mask;
             }
             set {
+                _mask = value;
             }
         }
     }
@@ -110,12 +131,12 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
         public class Request : XmlRequest<GetBellTimeTable.Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "GetBellTimeTable";
                 }
             }
 
             internal override XmlResponse ParseResponse(string xml) {
-                return null;
+                return new Response { BellTimes = ParseElements<BellTimeEntry>(xml, "BellTime") };
             }
         }
 
@@ -123,9 +144,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
             [System.Xml.Serialization.XmlIgnore]
             public System.Collections.Generic.List<BellTimeEntry> BellTimes {
                 get {
-                    return null;
+                    return _bellTimes;
                 }
                 internal set {
+                    _bellTimes = value;
                 }
             }
 
@@ -137,7 +159,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
         public class Request : XmlRequest<GetDepartTable.Response> {
             public override string Subject {
                 get {
-                    return null;
+                    return "GetDepartTable";
                 }
             }
         }
@@ -151,16 +173,17 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Excel {
             [System.Xml.Serialization.XmlElement(ElementName = "Count")]
             public int count {
                 get {
-                    return (default(int));
+                    return _count;
                 }
                 set {
+                    _count = value;
                 }
             }
 
             [System.Xml.Serialization.XmlIgnore]
             public System.Collections.Generic.Dictionary<int, string> departTable {
                 get {
-                    return null;
+                    return (departList ?? new List<Rendalin.AttendanceManager.Common.Util.XmlSerializable.Utf16String>()).Take(count).Select((name, no) => new { name, no }).ToDictionary(d => d.no, d => (string)d.name);
                 }
             }
         }

@@ -20,7 +20,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300Network
 
             public override string Subject
             {
-                get { return null; }
+                get { return "GetUserInfoAll"; }
             }
 
             #region Request body
