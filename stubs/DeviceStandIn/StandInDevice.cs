@@ -303,7 +303,7 @@ namespace DeviceStandIn
                 case "GetDepartTable":
                     return Response(name, new XElement("Count", departments.Count), departments.Select(d => new XElement("Depart", Hex(d))));
                 case "SetDepartTable":
-                    departments = request.Elements("Depart").Select(d => Unhex(d.Value)).ToList();
+                    departments = request.Elements("Depart").Select(d => Encoding.Unicode.GetString(Convert.FromHexString(d.Value))).ToList();
                     Manage(name, 0, 0);
                     return Response(name, Result("OK"));
                 case "SetShiftTable":

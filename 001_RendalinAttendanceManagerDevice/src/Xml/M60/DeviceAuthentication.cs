@@ -2,6 +2,7 @@ using System.Linq;
 using Rendalin.AttendanceManager.Device.Transport;
 using System.Diagnostics;
 using Rendalin.AttendanceManager.Common;
+using System.Xml.Serialization;
 
 namespace Rendalin.AttendanceManager.Device.Xml.M60
 {
@@ -61,6 +62,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60
             /// <summary>
             /// Flag if the device's response matches our challenge string
             /// </summary>
+            [XmlIgnore]
             public bool Matches { get; internal set; }
         }
 

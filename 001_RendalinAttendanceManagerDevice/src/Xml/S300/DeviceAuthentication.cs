@@ -33,6 +33,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300 {
         public class Response : XmlResponse {
             private bool matchesField;
 
+            [XmlIgnore]
             public bool Matches {
                 get {
                     return matchesField;
