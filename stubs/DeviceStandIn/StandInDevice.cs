@@ -50,6 +50,7 @@ namespace DeviceStandIn
         private readonly Dictionary<long, List<XElement>> userShifts = new Dictionary<long, List<XElement>>();
         private readonly List<LogRecord> attendLog = new List<LogRecord>();
         private readonly List<string> received = new List<string>();
+        private readonly List<LogRecord> manageLog = new List<LogRecord>();
         private List<string> departments = new List<string>();
         private List<XElement> shifts = new List<XElement>();
         private List<XElement> bellTimes = new List<XElement>();
@@ -91,11 +92,9 @@ namespace DeviceStandIn
         public List<string> TimeZones { get; set; } = new List<string>();
         public bool Locked { get; private set; }
         public bool KeytoneOnly { get; private set; }
-        public List<LogRecord> ManageLog { get; } = new List<LogRecord>();
         public DateTime Now { get { return DateTime.Now + clockOffset; } }
         public int? Owner { get { lock (gate) return owner; } }
         public IList<long> UserIDs { get { lock (gate) return users.Keys.ToList(); } }
-        public IList<int> UserTimeZones(long userID) { lock (gate) return users[userID].Timezones.ToList(); }
         public string UserPrivilege(long userID) { lock (gate) return users[userID].Privilege; }
 
         public void Start()
@@ -373,7 +372,7 @@ namespace DeviceStandIn
 
         private void Manage(string action, long userID, int backup)
         {
-            ManageLog.Add(new LogRecord { ManagerID = owner ?? 0, UserID = userID, Time = Now, Action = Array.IndexOf(ManageActions, action) + 1, Backup = backup });
+            manageLog.Add(new LogRecord { ManagerID = owner ?? 0, UserID = userID, Time = Now, Action = Array.IndexOf(ManageActions, action) + 1, Backup = backup });
         }
 
         private XElement Authenticate(XElement request)
@@ -417,7 +416,7 @@ namespace DeviceStandIn
                 new XElement("FaceCap", 0), new XElement("FaceCnt", 0), new XElement("CardCap", 3000),
                 new XElement("CardCnt", all.Count(u => u.Card != 0)), new XElement("PwdCap", 3000),
                 new XElement("PwdCnt", all.Count(u => u.Password != 0)), new XElement("AlogCap", 100000),
-                new XElement("AlogCnt", attendLog.Count), new XElement("MlogCap", 10000), new XElement("MlogCnt", ManageLog.Count),
+                new XElement("AlogCnt", attendLog.Count), new XElement("MlogCap", 10000), new XElement("MlogCnt", manageLog.Count),
                 new XElement("STN", comm["MachineID"]), new XElement("DHCP", comm["UseDHCP"] == "1" ? "true" : "false"),
                 new XElement("IP", Dotted(comm["IP"])), new XElement("Port", comm["Port"]),
                 new XElement("Subnet", Dotted(comm["SubnetMask"])), new XElement("Gateway", Dotted(comm["Gateway"])),
@@ -486,7 +485,7 @@ namespace DeviceStandIn
         private byte[] M60ExcelLog(XElement request)
         {
             var manage = request.Name == "ReadManageLog";
-            var records = Range(request, manage ? ManageLog : attendLog);
+            var records = Range(request, manage ? manageLog : attendLog);
             var size = manage ? PacketLayout.M60ExcelManageRecordSize : PacketLayout.M60ExcelAttendRecordSize;
             var data = new MemoryStream();
             Write(data, Int32.Parse(Text(request, "startPos") ?? "0"), records.Count, size);
@@ -510,7 +509,7 @@ namespace DeviceStandIn
         private void SendLog(XElement request, Stream stream)
         {
             var manage = request.Name == "ReadManageLog";
-            var total = manage ? ManageLog : attendLog;
+            var total = manage ? manageLog : attendLog;
             var records = Range(request, total);
             if (NetworkForms && !manage)
             {
@@ -573,7 +572,7 @@ namespace DeviceStandIn
             return data;
         }
 
-        public class LogRecord
+        private class LogRecord
         {
             public int Pos;
             public DateTime Time;

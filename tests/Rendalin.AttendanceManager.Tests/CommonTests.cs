@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Xml.Serialization;
@@ -108,6 +109,11 @@ namespace Rendalin.AttendanceManager.Tests
             Assert.Equal(InternalModel.A50_ND, version.Model);
             Assert.Equal(500, version.Version);
             Assert.True(version.IsA50);
+
+            var flags = typeof(InternalVersion).GetProperties().Where(p => p.Name.StartsWith("Is")).ToList();
+            Assert.Equal(18, flags.Count);
+            foreach (InternalModel model in Enum.GetValues(typeof(InternalModel)))
+                Assert.Single(flags, p => (bool)p.GetValue((InternalVersion)(uint)model));
         }
 
         [Fact]
