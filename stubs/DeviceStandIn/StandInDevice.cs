@@ -17,6 +17,9 @@
 //   (zero-ended, param = its length); ReadAttendLog and ReadManageLog with an upload of param >> 3 bytes
 //   (param & 7 == 4), padded to a multiple of 64.
 // - The binary answers (device times, finger images, logs) are laid out as PacketLayout in the library says.
+//   CaptureFinger is answered with a result whose param is the image's width | height << 16, then the image.
+// - DeviceAuthentication's EncryptedResponse is the Challenge (UTF-8, zero-padded) encrypted as ChallengeCipher
+//   in the library says, under the device's key tables (AuthKey, AuthIV), in base64.
 // - Names and departments are UTF-16 hex in the Excel forms; the Network forms (NetworkForms) use UTF-8 hex and
 //   department numbers, and send the M60Network attendance log instead of the S300Excel pages.
 using System;
