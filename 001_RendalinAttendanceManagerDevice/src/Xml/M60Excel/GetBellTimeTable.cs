@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Rendalin.AttendanceManager.Common;
 
 namespace Rendalin.AttendanceManager.Device.Xml.M60Excel {
     public class GetBellTimeTable {
