@@ -30,7 +30,7 @@ namespace PrecompileAssembly
 
                 if (!executableLower.Equals(currentExecutableName, StringComparison.CurrentCultureIgnoreCase))
                 {
-                    Process ngenProcess = new Process();
+                    using Process ngenProcess = new Process();
                     ngenProcess.StartInfo.FileName = ngenExecutable;
                     ngenProcess.StartInfo.UseShellExecute = false;
                     ngenProcess.StartInfo.RedirectStandardOutput = true;

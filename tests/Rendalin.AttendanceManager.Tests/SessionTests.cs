@@ -43,6 +43,7 @@ namespace Rendalin.AttendanceManager.Tests
                 Assert.InRange((DateTime.Now - begun).TotalSeconds, 1.5, 10);
 
                 standIn.Session.End();
+                Assert.False(standIn.Session.isAlive);
                 Assert.Contains("ReleaseRight", standIn.Device.Received);
                 Assert.Null(standIn.Device.Owner);
                 other.Begin(null);

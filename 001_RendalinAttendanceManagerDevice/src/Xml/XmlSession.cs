@@ -34,6 +34,7 @@ namespace Rendalin.AttendanceManager.Device.Xml
 
         public void Begin(ISecurityProvider securityProvider)
         {
+            End();
             try
             {
                 Transceiver = new ClassicTransceiver(targetStation, connectOption);
@@ -75,7 +76,10 @@ namespace Rendalin.AttendanceManager.Device.Xml
                     }
                 }
                 if (sessionTimer != null)
-                    sessionTimer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
+                    sessionTimer.Dispose();
+                if (Transceiver != null)
+                    Transceiver.Dispose();
+                Transceiver = null;
             }
         }
 

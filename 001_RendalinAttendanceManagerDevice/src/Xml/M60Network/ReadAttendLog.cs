@@ -93,7 +93,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Network
 
             public long userID(int index)
             {
-                long userID = (result[_PIN + 3 + pos(index)] & 0xFF) << 24;
+                long userID = (long)(result[_PIN + 3 + pos(index)] & 0xFF) << 24;
                 userID += (result[_PIN + 2 + pos(index)] & 0xFF) << 16;
                 userID += (result[_PIN + 1 + pos(index)] & 0xFF) << 8;
                 userID += (result[_PIN + pos(index)] & 0xFF) << 0;
