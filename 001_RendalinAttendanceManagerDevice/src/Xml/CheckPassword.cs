@@ -4,7 +4,7 @@ using Rendalin.AttendanceManager.Common.Util.XmlSerializable;
 namespace Rendalin.AttendanceManager.Device.Xml {
     public class CheckPassword {
         public class Request : XmlRequest<Response> {
-            uint _st_Pwd;
+            uint _password;
             public override string Subject {
                 get {
                     return "CheckPassword";
@@ -13,10 +13,10 @@ namespace Rendalin.AttendanceManager.Device.Xml {
 
             public uint Password {
                 get {
-                    return _st_Pwd;
+                    return _password;
                 }
                 set {
-                    _st_Pwd = value;
+                    _password = value;
                 }
             }
 
@@ -34,7 +34,7 @@ namespace Rendalin.AttendanceManager.Device.Xml {
 
         public class Response : XmlResponse {
             bool _succeeded;
-            InternalVersion _state_value;
+            InternalVersion _value;
             public bool succeeded {
                 get {
                     return _succeeded;
@@ -46,10 +46,10 @@ namespace Rendalin.AttendanceManager.Device.Xml {
 
             public InternalVersion value {
                 get {
-                    return _state_value;
+                    return _value;
                 }
                 set {
-                    _state_value = value;
+                    _value = value;
                 }
             }
         }

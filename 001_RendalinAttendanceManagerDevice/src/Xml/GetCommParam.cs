@@ -12,33 +12,33 @@ namespace Rendalin.AttendanceManager.Device.Xml {
         }
 
         public class Response : XmlResponse {
-            int _aad_DevNo;
-            IntBool _act_DHCP;
+            int _stationNo;
+            IntBool _useDhcp;
             IPLong _IP;
-            int _abt_Port;
-            IPLong _spL_SubnetMask;
-            IPLong _segI_Gateway;
-            int _sV_EvtOutType;
-            IPLong _asdf_ServerIP;
-            int _svx_ServerPort;
+            int _port;
+            IPLong _subnetMask;
+            IPLong _gateway;
+            int _eventOutType;
+            IPLong _serverIP;
+            int _serverPort;
 
             [XmlElement(ElementName = "MachineID")]
             public int stationNo {
                 get {
-                    return _aad_DevNo;
+                    return _stationNo;
                 }
                 set {
-                    _aad_DevNo = value;
+                    _stationNo = value;
                 }
             }
 
             [XmlElement(ElementName = "UseDHCP")]
             public IntBool useDhcp {
                 get {
-                    return _act_DHCP;
+                    return _useDhcp;
                 }
                 set {
-                    _act_DHCP = value;
+                    _useDhcp = value;
                 }
             }
 
@@ -55,60 +55,60 @@ namespace Rendalin.AttendanceManager.Device.Xml {
             [XmlElement(ElementName = "Port")]
             public int port {
                 get {
-                    return _abt_Port;
+                    return _port;
                 }
                 set {
-                    _abt_Port = value;
+                    _port = value;
                 }
             }
 
             [XmlElement(ElementName = "SubnetMask")]
             public IPLong subnetMask {
                 get {
-                    return _spL_SubnetMask;
+                    return _subnetMask;
                 }
                 set {
-                    _spL_SubnetMask = value;
+                    _subnetMask = value;
                 }
             }
 
             [XmlElement(ElementName = "Gateway")]
             public IPLong gateway {
                 get {
-                    return _segI_Gateway;
+                    return _gateway;
                 }
                 set {
-                    _segI_Gateway = value;
+                    _gateway = value;
                 }
             }
 
             [XmlElement(ElementName = "EventOutType")]
             public int eventOutType {
                 get {
-                    return _sV_EvtOutType;
+                    return _eventOutType;
                 }
                 set {
-                    _sV_EvtOutType = value;
+                    _eventOutType = value;
                 }
             }
 
             [XmlElement(ElementName = "ServerIP")]
             public IPLong serverIP {
                 get {
-                    return _asdf_ServerIP;
+                    return _serverIP;
                 }
                 set {
-                    _asdf_ServerIP = value;
+                    _serverIP = value;
                 }
             }
 
             [XmlElement(ElementName = "ServerPort")]
             public int serverPort {
                 get {
-                    return _svx_ServerPort;
+                    return _serverPort;
                 }
                 set {
-                    _svx_ServerPort = value;
+                    _serverPort = value;
                 }
             }
 

@@ -4,15 +4,15 @@ using Rendalin.AttendanceManager.Common.Util.XmlSerializable;
 namespace Rendalin.AttendanceManager.Device.Xml {
     public class SetCommParam {
         public class Request : XmlRequest<Response> {
-            int _actvZM_DevNo;
-            IntBool _tesn_DHCP;
+            int _stationNo;
+            IntBool _useDhcp;
             IPLong _IP;
-            int _svf_Port;
+            int _port;
             IPLong _subnetmask;
             IPLong _gateway;
-            int _sdg_EvtOutType;
-            IPLong _segletNair_ServerIP;
-            int _asdg_ServerPort;
+            int _eventOutType;
+            IPLong _serverIP;
+            int _serverPort;
 
             public override string Subject {
                 get {
@@ -23,20 +23,20 @@ namespace Rendalin.AttendanceManager.Device.Xml {
             [XmlElement(ElementName = "MachineID_New")]
             public int stationNo {
                 get {
-                    return _actvZM_DevNo;
+                    return _stationNo;
                 }
                 set {
-                    _actvZM_DevNo = value;
+                    _stationNo = value;
                 }
             }
 
             [XmlElement(ElementName = "UseDHCP")]
             public IntBool useDhcp {
                 get {
-                    return _tesn_DHCP;
+                    return _useDhcp;
                 }
                 set {
-                    _tesn_DHCP = value;
+                    _useDhcp = value;
                 }
             }
 
@@ -53,10 +53,10 @@ namespace Rendalin.AttendanceManager.Device.Xml {
             [XmlElement(ElementName = "Port")]
             public int port {
                 get {
-                    return _svf_Port;
+                    return _port;
                 }
                 set {
-                    _svf_Port = value;
+                    _port = value;
                 }
             }
 
@@ -83,45 +83,45 @@ namespace Rendalin.AttendanceManager.Device.Xml {
             [XmlElement(ElementName = "EventOutType")]
             public int eventOutType {
                 get {
-                    return _sdg_EvtOutType;
+                    return _eventOutType;
                 }
                 set {
-                    _sdg_EvtOutType = value;
+                    _eventOutType = value;
                 }
             }
 
             [XmlElement(ElementName = "ServerIP")]
             public IPLong serverIP {
                 get {
-                    return _segletNair_ServerIP;
+                    return _serverIP;
                 }
                 set {
-                    _segletNair_ServerIP = value;
+                    _serverIP = value;
                 }
             }
 
             [XmlElement(ElementName = "ServerPort")]
             public int serverPort {
                 get {
-                    return _asdg_ServerPort;
+                    return _serverPort;
                 }
                 set {
-                    _asdg_ServerPort = value;
+                    _serverPort = value;
                 }
             }
         }
 
         public class Response : XmlResponse {
-            string _hr_Result;
+            string _result;
 
             [XmlElement(ElementName="Result")]
             public string result {
                 get {
-                    return _hr_Result;
+                    return _result;
                 }
 
                 set {
-                    _hr_Result = value;
+                    _result = value;
                 }
             }
 

@@ -4,9 +4,9 @@ using Rendalin.AttendanceManager.Common.Util.XmlSerializable;
 namespace Rendalin.AttendanceManager.Device.Xml.S300 {
     public class SetUserPrivilege {
         public class Request : XmlRequest<Response> {
-            long _aagt_UserID;
+            long _userID;
             int _Privilege;
-            IntBool _ssSMC_skipManagerLimitCheck;
+            IntBool _skipManagerLimitCheck;
 
             public override string Subject {
                 get {
@@ -17,10 +17,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300 {
             [XmlElement(ElementName = "UserID")]
             public long userID {
                 get {
-                    return _aagt_UserID;
+                    return _userID;
                 }
                 set {
-                    _aagt_UserID = value;
+                    _userID = value;
                 }
             }
 
@@ -37,25 +37,25 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300 {
             [XmlElement("SkipManagerLimitCheck")]
             public IntBool skipManagerLimitCheck {
                 get {
-                    return _ssSMC_skipManagerLimitCheck;
+                    return _skipManagerLimitCheck;
                 }
                 set {
-                    _ssSMC_skipManagerLimitCheck = value;
+                    _skipManagerLimitCheck = value;
                 }
             }
         }
 
         public class Response : XmlResponse {
-            string _hr_Result;
+            string _result;
 
             [XmlElement(ElementName="Result")]
             public string result {
                 get {
-                    return _hr_Result;
+                    return _result;
                 }
 
                 set {
-                    _hr_Result = value;
+                    _result = value;
                 }
             }
 
