@@ -20,11 +20,9 @@ namespace Rendalin.AttendanceManager.Device.Xml {
                 }
             }
 
-            internal override bool __send_file() {
-                return true;
-            }
+            internal override bool ReplyExpected { get { return true; } }
 
-            internal override XmlResponse __new_response(Transport.ClassicTransceiver transceiver) {
+            internal override XmlResponse GetResponse(Transport.ClassicTransceiver transceiver) {
                 var response = (Response)SendRequest(transceiver);
                 response.value = response.internalVersion;
                 return response;

@@ -125,7 +125,7 @@ namespace Rendalin.AttendanceManager.Device.Xml {
                 }
             }
 
-            internal override void __post_process_return_data() {
+            internal override void AfterParse() {
             }
         }
     }

@@ -246,8 +246,6 @@ namespace Rendalin.AttendanceManager.Device.Xml
                 return BroadcastRecv(transceiver);
             if (ReplyExpected)
                 return GetResponse(transceiver);
-            if (__send_file())
-                return __new_response(transceiver);
             return Execute(transceiver);
         }
 
@@ -307,16 +305,6 @@ namespace Rendalin.AttendanceManager.Device.Xml
         }
 
         internal virtual XmlResponse GetResponse(ClassicTransceiver transceiver)
-        {
-            return SendRequest(transceiver);
-        }
-
-        internal virtual bool __send_file()
-        {
-            return false;
-        }
-
-        internal virtual XmlResponse __new_response(ClassicTransceiver transceiver)
         {
             return SendRequest(transceiver);
         }

@@ -53,17 +53,12 @@ namespace Rendalin.AttendanceManager.Device.Xml
         /// </summary>
         internal virtual void ProcessContents()
         {
-            __post_process_return_data();
             AfterParse();
             Validate();
             ValidateContent();
             PostDeserialize();
             OnDeserialized();
             UpdateValues();
-        }
-
-        internal virtual void __post_process_return_data()
-        {
         }
 
         internal virtual void AfterParse()

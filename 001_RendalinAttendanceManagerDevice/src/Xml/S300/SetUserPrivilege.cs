@@ -59,7 +59,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.S300 {
                 }
             }
 
-            internal override void __post_process_return_data() {
+            internal override void AfterParse() {
             }
         }
     }
