@@ -30,25 +30,25 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Network
             public int count { get; set; }
 
             private byte[] result;
-            private int COUNT;
-            private int _VI;
+            private int recordSize;
+            private int attendModeOffset;
 
             private int flag;
-            private int _OP;
-            private int _PIN;
-            private int _CTN;
+            private int verifyModeOffset;
+            private int userIDOffset;
+            private int antipassOffset;
             private int attstate;
-            private int _TIME;
+            private int timeOffset;
             private bool hexFlag;
             private int hexLog;
 
             public Response()
             {
-                _PIN = PacketLayout.M60NetworkUserID;
-                _TIME = PacketLayout.M60NetworkTime;
-                _VI = PacketLayout.M60NetworkAttendMode;
-                _OP = PacketLayout.M60NetworkVerifyMode;
-                _CTN = PacketLayout.M60NetworkAntipass;
+                userIDOffset = PacketLayout.M60NetworkUserID;
+                timeOffset = PacketLayout.M60NetworkTime;
+                attendModeOffset = PacketLayout.M60NetworkAttendMode;
+                verifyModeOffset = PacketLayout.M60NetworkVerifyMode;
+                antipassOffset = PacketLayout.M60NetworkAntipass;
             }
 
             internal byte[] Result
@@ -58,8 +58,8 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Network
 
             internal int RecordSize
             {
-                private get { return this.COUNT; }
-                set { this.COUNT = value; }
+                private get { return this.recordSize; }
+                set { this.recordSize = value; }
             }
 
             internal int Flag
@@ -82,37 +82,36 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Network
 
             public int pos(int index)
             {
-                return offset(index * this.COUNT);
+                return offset(index * this.recordSize);
             }
 
             public DateTime time(int index)
             {
-                DateTime dt = new DateTime(2000 + (this.result[this._TIME + this.pos(index)] & 0xFF), this.result[(this._TIME + 1) + this.pos(index)] & 0xFF, this.result[(this._TIME + 2) + this.pos(index)] & 0xFF, this.result[(this._TIME + 3) + this.pos(index)] & 0xFF, this.result[(this._TIME + 4) + this.pos(index)] & 0xFF, this.result[(this._TIME + 5) + this.pos(index)] & 0xFF);
-                return dt;
+                return new DateTime(2000 + (this.result[this.timeOffset + this.pos(index)] & 0xFF), this.result[(this.timeOffset + 1) + this.pos(index)] & 0xFF, this.result[(this.timeOffset + 2) + this.pos(index)] & 0xFF, this.result[(this.timeOffset + 3) + this.pos(index)] & 0xFF, this.result[(this.timeOffset + 4) + this.pos(index)] & 0xFF, this.result[(this.timeOffset + 5) + this.pos(index)] & 0xFF);
             }
 
             public long userID(int index)
             {
-                long userID = (long)(result[_PIN + 3 + pos(index)] & 0xFF) << 24;
-                userID += (result[_PIN + 2 + pos(index)] & 0xFF) << 16;
-                userID += (result[_PIN + 1 + pos(index)] & 0xFF) << 8;
-                userID += (result[_PIN + pos(index)] & 0xFF) << 0;
+                long userID = (long)(result[userIDOffset + 3 + pos(index)] & 0xFF) << 24;
+                userID += (result[userIDOffset + 2 + pos(index)] & 0xFF) << 16;
+                userID += (result[userIDOffset + 1 + pos(index)] & 0xFF) << 8;
+                userID += (result[userIDOffset + pos(index)] & 0xFF) << 0;
                 return userID;
             }
 
             public int attendMode(int index)
             {
-                return this.result[this._VI + this.pos(index)] & 0xFF;
+                return this.result[this.attendModeOffset + this.pos(index)] & 0xFF;
             }
 
             public int verifyMode(int index)
             {
-                return this.result[this._OP + this.pos(index)] & 0xFF;
+                return this.result[this.verifyModeOffset + this.pos(index)] & 0xFF;
             }
 
             public int antipass(int index)
             {
-                return this.result[this._CTN + this.pos(index)] & 0xFF;
+                return this.result[this.antipassOffset + this.pos(index)] & 0xFF;
             }
 
             private int offset(int a)
