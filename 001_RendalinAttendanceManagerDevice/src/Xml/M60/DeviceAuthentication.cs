@@ -37,19 +37,17 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60
                 writer.WriteElementString("Challenge", challenge);
                 writer.WriteEndElement();
 
-                byte[] response = Serializer.EncodeString(writer.ToString());
-                var temp = new XmlTransaction();
-                temp.RawTransactData = response;
-                temp.TrDataEnds();
+                var transaction = new XmlTransaction();
+                transaction.RawTransactData = Serializer.EncodeString(writer.ToString());
+                transaction.TrDataEnds();
 
-                BinXmlDecompiler decomp = new BinXmlDecompiler();
-                var response_decoded = transceiver.PerformPacketExchange(temp) as XmlTransaction;
-                var temp2 = (Response)(decomp.Decompile(typeof(Response), response_decoded.RawTransactData));
+                var reply = transceiver.PerformPacketExchange(transaction);
+                var response = (Response)new BinXmlDecompiler().Decompile(typeof(Response), reply.RawTransactData);
 
                 // Check if the device returned the correct result
-                temp2.Matches = challenge == Rendalin.AttendanceManager.Device.Xml.M60.DeviceAuthentication.Response.Decrypt(temp2.encryptedResponse);
+                response.Matches = challenge == Response.Decrypt(response.encryptedResponse);
 
-                return temp2;
+                return response;
             }
         }
 
