@@ -56,9 +56,8 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
                 var builder = new StringBuilder();
                 builder.Append("<BatchSetUserShift>");
 
-                var ack = this.mRequestList;
-                for (; count < ack.Count && count < max; count++) {
-                    var request = ack[count];
+                for (; count < this.mRequestList.Count && count < max; count++) {
+                    var request = this.mRequestList[count];
                     builder.Append(request.GetRequestString());
                 }
 

@@ -28,20 +28,19 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
                 writer.WriteStartElement("SetUserShift");
                 writer.WriteElementString("UserID", this.userID.ToString());
 
-                var ack = this.Shifts;
-                for (int i = 0; i < ack.Count; i++) {
+                for (int i = 0; i < this.Shifts.Count; i++) {
                     writer.WriteStartElement("YearShift");
 
-                    var srCr = ack[i];
+                    var srCr = this.Shifts[i];
 
                     writer.WriteElementString("YearMonth", srCr.YearMonth.ToString());
 
                     writer.WriteStartElement("Dates");
 
-                    var srNi = srCr.Shifts;
-                    for (int x = 0; x < srNi.Count; x++) {
+                    var dates = srCr.Shifts;
+                    for (int x = 0; x < dates.Count; x++) {
                         writer.WriteStartElement("value");
-                        writer.WriteValue(srNi[x]);
+                        writer.WriteValue(dates[x]);
                         writer.WriteEndElement();
                     }
 
