@@ -26,9 +26,9 @@ namespace PrecompileAssembly
             // Start the pre compiling of the executables
             foreach (string executable in allExecutables)
             {
-                string executableLower = Path.GetFileName(executable);
+                string executableName = Path.GetFileName(executable);
 
-                if (!executableLower.Equals(currentExecutableName, StringComparison.CurrentCultureIgnoreCase))
+                if (!executableName.Equals(currentExecutableName, StringComparison.CurrentCultureIgnoreCase))
                 {
                     using Process ngenProcess = new Process();
                     ngenProcess.StartInfo.FileName = ngenExecutable;
