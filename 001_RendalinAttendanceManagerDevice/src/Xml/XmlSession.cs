@@ -85,14 +85,13 @@ namespace Rendalin.AttendanceManager.Device.Xml
 
         private XmlResponse Transact(XmlRequest request)
         {
-            var req = request;
-            if (req == null)
+            if (request == null)
                 throw new DeviceException(DeviceException.Reason.DeviceRequestInvalid);
 
             lock (syncObject)
             {
-                Transceiver.SendData(req.BuildPacket());
-                return Transceiver.StampVersion(req.DeserializeResponse(Transceiver));
+                Transceiver.SendData(request.BuildPacket());
+                return Transceiver.StampVersion(request.DeserializeResponse(Transceiver));
             }
         }
 
@@ -110,8 +109,7 @@ namespace Rendalin.AttendanceManager.Device.Xml
             var tResp = resp as TResp;
             if (tResp == null)
                 throw new DeviceException(DeviceException.Reason.DeviceResponseInvalid);
-            InternalVersion internalVersion = resp.internalVersion;
-            request.internalVersion = internalVersion.Version;
+            request.internalVersion = resp.internalVersion.Version;
             return tResp;
         }
 

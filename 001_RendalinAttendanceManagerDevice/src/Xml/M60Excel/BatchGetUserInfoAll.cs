@@ -24,10 +24,10 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
             internal override XmlResponse ParseResponse(string contents)
             {
                 var builder = new XmlRequestSequence<GetUserInfoAll.Response>(new GetUserInfoAll.Request[0]);
-                var xml_responses = builder.ParseResponse(contents);
+                var responses = builder.ParseResponse(contents);
 
                 var response = new Response();
-                response.UserDataList = xml_responses.Select(r => (GetUserInfoAll.Response)r).ToList();
+                response.UserDataList = responses.ToList();
                 return response;
             }
         }

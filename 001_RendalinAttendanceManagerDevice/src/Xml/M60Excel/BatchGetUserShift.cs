@@ -30,8 +30,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
-                var str = writer.ToString();
-                return Serializer.EncodeString(str);
+                return Serializer.EncodeString(writer.ToString());
             }
 
             /// <overrides/>

@@ -51,12 +51,11 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
             {
                 // Keep writing until done
                 int count = mCurCount;
-                int max = mMaxCount;
 
                 var builder = new StringBuilder();
                 builder.Append("<BatchSetUserShift>");
 
-                for (; count < this.mRequestList.Count && count < max; count++) {
+                for (; count < this.mRequestList.Count && count < mMaxCount; count++) {
                     var request = this.mRequestList[count];
                     builder.Append(request.GetRequestString());
                 }
@@ -65,8 +64,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
 
                 mCurCount = count;
 
-                var str = builder.ToString();
-                return Serializer.EncodeString(str);
+                return Serializer.EncodeString(builder.ToString());
             }
         }
 

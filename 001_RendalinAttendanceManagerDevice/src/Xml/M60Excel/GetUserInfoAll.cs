@@ -15,7 +15,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
 
             public static new Response TryParseResponse(string response)
             {
-                return (Response)XmlRequest<Response>.TryParseResponse(response);
+                return XmlRequest<Response>.TryParseResponse(response);
             }
         }
 

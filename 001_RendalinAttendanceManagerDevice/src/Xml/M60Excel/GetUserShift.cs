@@ -42,8 +42,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
                 
 
 
-                BinXmlDecompiler decompiler = new BinXmlDecompiler();
-                return (Response)(decompiler.Decompile(typeof(Response), response));
+                return (Response)new BinXmlDecompiler().Decompile(typeof(Response), response);
             }
         }
 

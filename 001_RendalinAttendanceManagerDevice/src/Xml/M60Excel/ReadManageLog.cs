@@ -21,8 +21,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
 
             internal override XmlResponse ExecuteClassic(ClassicTransceiver transceiver)
             {
-                var request_bytes = BuildRequestBytes();
-                return transceiver.UploadDataRequest(request_bytes, n =>
+                return transceiver.UploadDataRequest(BuildRequestBytes(), n =>
                 {
                     if ((n & 7) != 4) { throw new InvalidOperationException(); }
                     return (n >> 3) & ~63;

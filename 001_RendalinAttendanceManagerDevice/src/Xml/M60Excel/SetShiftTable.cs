@@ -162,8 +162,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
                 }
                 writer.WriteEndElement();
                 writer.WriteEndDocument();
-                var str = writer.ToString();
-                return Serializer.EncodeString(str);
+                return Serializer.EncodeString(writer.ToString());
             }
         }
 

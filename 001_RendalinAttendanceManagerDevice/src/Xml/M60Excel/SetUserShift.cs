@@ -48,8 +48,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
-                var str = writer.ToString();
-                return str;
+                return writer.ToString();
             }
             /// <summary>
             /// Encodes the request string of this SetUserShift request
@@ -57,8 +56,7 @@ namespace Rendalin.AttendanceManager.Device.Xml.M60Excel
             /// <returns>The bytes that make up this SetUserShift Xml request</returns>
             public override byte[] BuildPacket()
             {
-                var str = GetRequestString();
-                return Serializer.EncodeString(str);
+                return Serializer.EncodeString(GetRequestString());
             }
         }
 
